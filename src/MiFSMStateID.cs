@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// CellMotionless is zero, so it is the default for this type.
+/// </summary>
+public enum MiFSMStateID
+{
+	CellMotionless,
+	CellMove,
+}
