@@ -121,7 +121,7 @@ public class BattleFieldZone {
 		return battleFieldZone[_row,_col];
 	}
 	
-	public Vector3 GetSlotPosition(int _row, int _col, bool _isLocal)
+	public Vector3 GetSlotPosition(int _row, int _col, bool _isLocal = false)
 	{
 		// Rows grow downward: row 2, col 3 sits at local (3.75, -2.5, 0).
 		Vector3 pos = new Vector3(_col * slotSize, _row * slotSize * -1f, 0f);

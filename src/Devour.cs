@@ -94,6 +94,7 @@ public class Devour : MonoBehaviour
         maxValue = (_data.mapX - 1) + (_data.mapY - 1) * _data.mapX;
         BattleFieldZone.GetInstance().CreateBattleField(_data.mapX, _data.mapY, slotArray);
         GenOtherSlots();
+        GenNextSlot();
     }
 
     /// <summary>

@@ -127,24 +127,24 @@ public class AttackData
 
     /// <summary>
     /// It returns false when the split piece has a 1 on the side facing the incoming attack. For
-    /// example, an Up attack checks the Down slot. The list is indexed by the integer value of
-    /// BombType, so it must hold an entry for every direction.
+    /// example, an Up attack checks the Down slot. Arm i of the list faces BombType i + 1, the order
+    /// SplitBombSlot keeps, so it must hold an entry for every direction.
     /// </summary>
     public bool HandleSplitBomb(List<int> _splitPieces)
     {
-        if (attackDir == BombType.Up && _splitPieces[(int)BombType.Down] == 1)
+        if (attackDir == BombType.Up && _splitPieces[(int)BombType.Down - 1] == 1)
         {
             return false;
         }
-        else if (attackDir == BombType.Down && _splitPieces[(int)BombType.Up] == 1)
+        else if (attackDir == BombType.Down && _splitPieces[(int)BombType.Up - 1] == 1)
         {
             return false;
         }
-        else if (attackDir == BombType.Left && _splitPieces[(int)BombType.Right] == 1)
+        else if (attackDir == BombType.Left && _splitPieces[(int)BombType.Right - 1] == 1)
         {
             return false;
         }
-        else if (attackDir == BombType.Right && _splitPieces[(int)BombType.Left] == 1)
+        else if (attackDir == BombType.Right && _splitPieces[(int)BombType.Left - 1] == 1)
         {
             return false;
         }

@@ -136,7 +136,7 @@ abstract class MyUIWidget {
 
     protected abstract bool OnRefresh();
 
-    protected bool CreateByRes(string resPath, GameObject parent) {
+    protected bool CreateByRes(string resPath, GameObject parent = null) {
         wgInstance = CreateChildByRes(resPath, parent);
 
         if (wgInstance == null) {

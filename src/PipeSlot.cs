@@ -17,11 +17,11 @@ public class PipeSlot : BattleFieldSlot {
 		// Types 5 and 6 (straight pipes) only cycle between each other; every other type cycles 1
 		// to 4, e.g. 4 → 1.
 		if(slotData.pipeType == 5 || slotData.pipeType == 6){
-			min = PipeType.PipeUpLeft;
-			max = PipeType.PipeDownLeft;
-		}else{
 			min = PipeType.PipeHorizon;
 			max = PipeType.PipeVertical;
+		}else{
+			min = PipeType.PipeUpLeft;
+			max = PipeType.PipeDownLeft;
 		}
 		// Relies on PipeHorizon..PipeVertical and PipeUpLeft..PipeDownLeft having the bounds the
 		// wrap needs, so enum order matters here.

@@ -4,5 +4,5 @@ using UnityEngine;
 /// None is zero, so an unset field carries no prop.
 /// </summary>
 public enum PropType{
-	None,AmplifyDamage
+	None,AmplifyDamage,Remove
 }

@@ -42,9 +42,9 @@ class UIBattleFieldZone :MyUIWidget{
 
 		btnGenerate = mPanel.transform.Find("anchor_top_right/btn_generate").GetComponent<UIButton>();
 		btnGenerate.onClick.Clear();
-		// Clicking the button runs Devour.instance.ReplaceNextSlot directly; no check is made
+		// Clicking the button runs the current Devour.instance.ReplaceNextSlot; no check is made
 		// first.
-		EventDelegate.Add(btnGenerate.onClick,Devour.instance.ReplaceNextSlot);
+		EventDelegate.Add(btnGenerate.onClick,()=>Devour.instance.ReplaceNextSlot());
 
 		grid = mPanel.transform.Find("anchor_top_center/Grid").GetComponent<UIGrid>();
 		btnUp = mPanel.transform.Find("anchor_top_center/Grid/ToggleUp").GetComponent<UIToggle>();

@@ -74,6 +74,7 @@ class UIDevourEditor:MyUIWidget{
 			// The array is indexed [row, col], so its first dimension is mapY.
 			SlotData[,] battleField = new SlotData[LevelDataManager.GetInstance().selectLevel.mapY,LevelDataManager.GetInstance().selectLevel.mapX];
 			BattleFieldData bd = LevelDataManager.GetInstance().selectLevel;
+			mapX = bd.mapX; mapY = bd.mapY;
 			for(int i=0;i<LevelDataManager.GetInstance().selectLevel.allSlots.Count;i++){
 				SlotData sd = new SlotData();
 				sd.col = bd.allSlots[i].col;
@@ -130,6 +131,12 @@ class UIDevourEditor:MyUIWidget{
 
 		EventDelegate.Set(sliderX.onChange,ChangeSliderXValue);
 		EventDelegate.Set(sliderY.onChange,ChangeSliderYValue);
+		btnInput = mPanel.transform.Find("BtnInput").GetComponent<UIButton>();
+		input = mPanel.transform.Find("BtnInput/Input").GetComponent<UIInput>();
+		EventDelegate.Set(btnInput.onClick,CloseInput);
+		sliderHP = mPanel.transform.Find("SliderHP").GetComponent<UISlider>();
+		textHP = mPanel.transform.Find("SliderHP/HP").GetComponent<UILabel>();
+		EventDelegate.Set(sliderHP.onChange,()=>ChangeHpValue(sliderHP.value));
 
 		toggleTemplate = mPanel.transform.Find("ToggleTemplate").GetComponent<UIToggle>();
 		
@@ -149,9 +156,9 @@ class UIDevourEditor:MyUIWidget{
 	private void CreateSlotType(){
 		dicSlotType = new Dictionary<int, UIToggle>();
 
-		// Dictionary keys are the enum values 1 to 6, so value 0 has no toggle. ReplaceSlot and
+		// Dictionary keys are the enum values 1 to 7, so value 0 has no toggle. ReplaceSlot and
 		// DrawSelectRect look toggles up by these keys.
-		for(int i=1;i<=6;i++){
+		for(int i=1;i<=7;i++){
 			string key = string.Format("{0}_SlotType_{1}",i,((SlotType)i).ToString());
 			GameObject go = GameObject.Instantiate(toggleTemplate.gameObject) as GameObject;
 			go.name = key;
@@ -300,7 +307,7 @@ class UIDevourEditor:MyUIWidget{
 				sd.col = col;
 				sd.row = row;
 				sd.hp = 1;
-				sd.slotType = (int)SlotType.EMPTY;
+				sd.slotType = (int)SlotType.Blank;
 				battleField[row,col] = sd;
 			}
 		}
@@ -397,15 +404,15 @@ class UIDevourEditor:MyUIWidget{
 		tablePipeType.gameObject.SetActive(false);
 		tablePropType.gameObject.SetActive(false);
 		
-		if(selectSlot.slotData.slotType == (int)SlotType.EMPTY){
-		} else if(selectSlot.slotData.slotType == (int)SlotType.NORMAL){
-		} else if(selectSlot.slotData.slotType == (int)SlotType.OBSTACLE_ANIMATOR){
+		if(selectSlot.slotData.slotType == (int)SlotType.Blank){
+		} else if(selectSlot.slotData.slotType == (int)SlotType.Barrier){
+		} else if(selectSlot.slotData.slotType == (int)SlotType.Pipe){
 			tablePipeType.gameObject.SetActive(true);
 			dicPipeType[selectSlot.slotData.pipeType].Set(true);
-		} else if(selectSlot.slotData.slotType == (int)SlotType.PROP){
+		} else if(selectSlot.slotData.slotType == (int)SlotType.PropBomb){
 			tablePropType.gameObject.SetActive(true);
 			dicPropType[selectSlot.slotData.propType].Set(true);
-		} else if(selectSlot.slotData.slotType == (int)SlotType.SPLIT_BOMB){
+		} else if(selectSlot.slotData.slotType == (int)SlotType.SplitBomb){
 			tableBombType.gameObject.SetActive(true);
 			for(int i=0;i<selectSlot.slotData.splitPiece.Count;i++){
 				if(selectSlot.slotData.splitPiece[i] == 1){
@@ -414,7 +421,7 @@ class UIDevourEditor:MyUIWidget{
 					dicBombType[i+1].Set(false);
 				}
 			}
-		} else if(selectSlot.slotData.slotType == (int)SlotType.CLOAK){
+		} else if(selectSlot.slotData.slotType == (int)SlotType.FatalBomb){
 		}
 	}
 
@@ -508,7 +515,7 @@ class UIDevourEditor:MyUIWidget{
 		return data;
 	}
 
-	void OnGUI(){
+	public void OnGUI(){
 		if(LevelDataManager.GetInstance().battleFieldLevels!=null && LevelDataManager.GetInstance().battleFieldLevels.Count>0){
 			for(int i=0;i<LevelDataManager.GetInstance().battleFieldLevels.Count;i++){
 				// Buttons start at index 1 of the spacing. For example, with btnW = 60 each one is

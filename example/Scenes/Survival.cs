@@ -1,0 +1,9 @@
+// The survival scene (being written).
+using UnityEngine;
+
+public static partial class Scenes
+{
+    static void Survival()
+    {
+    }
+}

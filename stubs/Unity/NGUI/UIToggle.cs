@@ -1,0 +1,59 @@
+// Stand-in for NGUI's UIToggle: an on/off check box; toggles sharing a non-zero group behave as radio buttons.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIToggle : MonoBehaviour
+{
+    /// <summary>The toggle whose onChange list is running, else null.</summary>
+    public static UIToggle current;
+
+    /// <summary>0 for a lone check box; switching one toggle of a group on switches the others off.</summary>
+    public int group;
+    /// <summary>The value before anything sets it.</summary>
+    public bool startsActive;
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+
+    bool isActive;
+    bool isSet;
+
+    public bool value
+    {
+        get { return isSet ? isActive : startsActive; }
+        set { Set(value); }
+    }
+
+    /// <summary>Changes the value and runs onChange, after switching the rest of the group off.</summary>
+    public void Set(bool state)
+    {
+        if (state == value)
+        {
+            isActive = state;
+            isSet = true;
+            return;
+        }
+        if (state && group != 0)
+        {
+            foreach (UIToggle other in new List<UIToggle>(Engine.Active<UIToggle>()))
+            {
+                if (other != this && other.group == group && other.enabled && other.value)
+                {
+                    other.Set(false);
+                }
+            }
+        }
+        isActive = state;
+        isSet = true;
+        UIToggle previous = current;
+        current = this;
+        EventDelegate.Execute(onChange);
+        current = previous;
+    }
+
+    /// <summary>A click flips the value; in a group, clicking the toggle that is on keeps it on.</summary>
+    public void OnClick()
+    {
+        if (!NGUITools.GetActive(this)) return;
+        if (group != 0 && value) return;
+        Set(!value);
+    }
+}

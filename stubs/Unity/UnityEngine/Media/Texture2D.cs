@@ -1,0 +1,73 @@
+// Stand-in for UnityEngine.Texture2D: pixels read back from the screen, which is blank (black)
+// because nothing is drawn, encoded as real PNG bytes through the NuGet package BigGustave.
+using System;
+using BigGustave;
+
+namespace UnityEngine
+{
+    public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+
+    public class Texture2D : Object
+    {
+        readonly TextureFormat format;
+        // Four bytes (r, g, b, a) per pixel, rows from the bottom up as Unity counts them.
+        readonly byte[] pixels;
+
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap)
+        {
+            if (width <= 0 || height <= 0) throw new ArgumentException("Failed to create texture because of invalid parameters.");
+            this.width = width;
+            this.height = height;
+            this.format = format;
+            pixels = new byte[width * height * 4];
+        }
+
+        public int width { get; private set; }
+        public int height { get; private set; }
+
+        /// <summary>
+        /// Copies the screen pixels in source (origin bottom-left) into this texture at (destX, destY).
+        /// The screen is opaque black; pixels outside the screen or the texture are left as they are.
+        /// </summary>
+        public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps)
+        {
+            int sx0 = (int)source.x, sy0 = (int)source.y;
+            for (int j = 0; j < (int)source.height; j++)
+            {
+                for (int i = 0; i < (int)source.width; i++)
+                {
+                    int sx = sx0 + i, sy = sy0 + j, tx = destX + i, ty = destY + j;
+                    if (sx < 0 || sy < 0 || sx >= Screen.width || sy >= Screen.height) continue;
+                    if (tx < 0 || ty < 0 || tx >= width || ty >= height) continue;
+                    int p = (ty * width + tx) * 4;
+                    pixels[p] = 0;
+                    pixels[p + 1] = 0;
+                    pixels[p + 2] = 0;
+                    pixels[p + 3] = 255;
+                }
+            }
+        }
+
+        /// <summary>Uploads the pixels to the graphics card in Unity; here the pixels are only kept in memory.</summary>
+        public void Apply()
+        {
+        }
+
+        /// <summary>PNG bytes of this texture, top row first; with alpha unless the format is RGB24.</summary>
+        public byte[] EncodeToPNG()
+        {
+            bool alpha = format != TextureFormat.RGB24;
+            PngBuilder png = PngBuilder.Create(width, height, alpha);
+            for (int y = 0; y < height; y++)
+            {
+                for (int x = 0; x < width; x++)
+                {
+                    int p = (y * width + x) * 4;
+                    byte a = alpha ? pixels[p + 3] : (byte)255;
+                    png.SetPixel(new Pixel(pixels[p], pixels[p + 1], pixels[p + 2], a, false), x, height - 1 - y);
+                }
+            }
+            return png.Save(new PngBuilder.SaveOptions());
+        }
+    }
+}
