@@ -22,7 +22,7 @@ public class AIController : FSM
         shootRate = 1.0f;
         elapsedTime = 0.0f;
 
-        playerTransform = GameObject.FindGameObjectsWithTag("Player")[0].transform;
+        playerTransform = GameObject.FindWithTag("Player").transform;
 
         pointList = GameObject.FindGameObjectsWithTag("WandarPoint");
         Transform[] waypoints = new Transform[pointList.Length];

@@ -51,7 +51,6 @@ public class JetManager : MonoBehaviour {
 		generatePropInterval = 50;
 		
 		allJets = new List<JetController>();
-		ChangeGameState(GameState.Start);
 		
 		// Overwritten by EnterFighting, so this only decides the mode of the first grid's collider
 		// and speed if nothing else sets it.
@@ -62,6 +61,7 @@ public class JetManager : MonoBehaviour {
 		line.material = JetManager.instance.lineMat;
 
 		line.Draw3DAuto(); 
+		ChangeGameState(GameState.Start);
 	}
 	
 	private void Start(){
