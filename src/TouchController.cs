@@ -47,6 +47,8 @@ public class TouchController:MonoBehaviour {
                     map.isAppointCells = false;
                 }
             }
+        } else if (GUI.Button(new Rect(Screen.width - 150, 10, 120, 80), "Appoint")) {
+            map.cmdAppointCells.Execute();
         }
         {
             foreach (var cell in map.map) {
@@ -113,6 +115,7 @@ public class TouchController:MonoBehaviour {
         if (gesture.swipe == EasyTouch.SwipeDirection.Right) {
             dir = Dir.Right;
         }
+        map.moving = false;
         if (dir == Dir.Up || dir == Dir.Down) {
             map.MoveVertical(dir, gesture);
             CheckMove();
