@@ -386,7 +386,8 @@ public class Devour : MonoBehaviour
                 return;
             }
             (targetSlot as SplitBombSlot).Bomb(_attackData);
-            // After a split bomb explodes, the piece is neither destroyed nor moved on here.
+            // The split bomb's arms carry on; the piece that set it off ends here.
+            Destroy(_attackData.bombPiece);
             return;
         }
         else if(targetSlot is OriginBombSlot) //the hit slot is origin bomb, end the animation
