@@ -5,15 +5,8 @@ namespace Gamelogic.Extensions.Internal
 {
 	public class VersionAttribute : Attribute
 	{
-		public readonly int major;
-		public readonly int minor;
-		public readonly int patch;
-
 		public VersionAttribute(int major, int minor, int patch)
 		{
-			this.major = major;
-			this.minor = minor;
-			this.patch = patch;
 		}
 	}
 

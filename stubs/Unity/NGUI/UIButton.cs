@@ -13,7 +13,6 @@ public class UIButton : MonoBehaviour
     public bool isEnabled
     {
         get { return enabled; }
-        set { enabled = value; }
     }
 
     /// <summary>Runs onClick when the button is enabled and its object active.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UITable and UIGrid: Reposition lays the active children out in a column (table) or a row (grid).
+// Stand-in for NGUI's UITable and UIGrid: a table's Reposition lays the active children out in a column (a grid is only held).
 using UnityEngine;
 
 /// <summary>Lays the active children out top-down, each cellHeight below the one before.</summary>
@@ -18,19 +18,7 @@ public class UITable : MonoBehaviour
     }
 }
 
-/// <summary>Lays the active children out left to right, each cellWidth after the one before.</summary>
+/// <summary>A row of children; the game only shows and hides it.</summary>
 public class UIGrid : MonoBehaviour
 {
-    public float cellWidth = 100f;
-
-    public void Reposition()
-    {
-        int i = 0;
-        foreach (Transform child in transform)
-        {
-            if (!child.gameObject.activeSelf) continue;
-            child.localPosition = new Vector3(i * cellWidth, 0f, child.localPosition.z);
-            i++;
-        }
-    }
 }

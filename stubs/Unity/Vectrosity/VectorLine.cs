@@ -17,7 +17,6 @@ namespace Vectrosity
 
 		public string name;
 		public List<Vector3> points3;
-		public float lineWidth;
 		public Material material;
 		// Point count of the last draw (Draw3D, or every frame once Draw3DAuto was called).
 		public int drawnCount;
@@ -27,7 +26,6 @@ namespace Vectrosity
 		{
 			this.name = name;
 			points3 = points;
-			lineWidth = width;
 			lines.Add(this);
 		}
 

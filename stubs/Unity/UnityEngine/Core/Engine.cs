@@ -62,9 +62,6 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>Any other asset that Resources.Load(path) finds (a clip, a sprite).</summary>
-        public static void AddAsset(string path, Object asset) { assets[path] = asset; }
-
         /// <summary>Clears the scene, the assets, time, input and every plug-in's state.</summary>
         public static void Reset()
         {

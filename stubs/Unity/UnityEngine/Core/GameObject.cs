@@ -24,11 +24,6 @@ namespace UnityEngine
 
         public GameObject(string name) : this(name, false, null) { }
 
-        public GameObject(string name, params Type[] components) : this(name, false, null)
-        {
-            foreach (Type type in components) AddComponent(type);
-        }
-
         internal GameObject(string name, bool rect, Transform parent)
         {
             this.name = name;
@@ -40,8 +35,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return t; } }
-
-        public GameObject gameObject { get { return this; } }
 
         public bool activeSelf { get { return activeFlag; } }
 
@@ -61,8 +54,6 @@ namespace UnityEngine
             activeFlag = value;
             if (value && activeInHierarchy) Engine.Wake(this);
         }
-
-        public bool CompareTag(string other) { return tag == other; }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
@@ -99,8 +90,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
-
-        public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
 
         public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
 

@@ -52,11 +52,6 @@ namespace UnityEngine
             return Engine.Active<Component>().FirstOrDefault(c => type.IsInstanceOfType(c));
         }
 
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return FindObjectOfType(typeof(T)) as T;
-        }
-
         public static T[] FindObjectsOfType<T>() where T : Component
         {
             return Engine.Active<T>().ToArray();
@@ -79,11 +74,6 @@ namespace UnityEngine
                 c.transform.position = position;
                 c.transform.rotation = rotation;
             });
-        }
-
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return Copy(original, c => c.transform.SetParent(parent, false));
         }
 
         static Object Copy(Object original, Action<GameObject> place)

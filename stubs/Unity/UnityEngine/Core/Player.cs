@@ -63,10 +63,6 @@ namespace UnityEngine
 
         public static bool GetMouseButtonUp(int button) { return button == 0 && !mouseNow && mouseBefore; }
 
-        public static bool GetKey(KeyCode key) { return keysNow.Contains(key); }
-
-        public static bool GetKeyDown(KeyCode key) { return keysNow.Contains(key) && !keysBefore.Contains(key); }
-
         public static bool GetKeyUp(KeyCode key) { return !keysNow.Contains(key) && keysBefore.Contains(key); }
 
         public static float GetAxis(string axisName)
@@ -89,10 +85,6 @@ namespace UnityEngine
         public static void LogWarning(object message) { Engine.Output("warning: " + message); }
 
         public static void LogError(object message) { Engine.Output("error: " + message); }
-
-        public static void LogException(Exception exception) { Engine.Report(exception); }
-
-        public static void DrawLine(Vector3 start, Vector3 end) { DrawLine(start, end, Color.white); }
 
         public static void DrawLine(Vector3 start, Vector3 end, Color color)
         {
@@ -170,12 +162,6 @@ namespace UnityEngine
             Save();
         }
 
-        public static void DeleteKey(string key)
-        {
-            Values.Remove(key);
-            Save();
-        }
-
         public static void Save() { System.IO.File.WriteAllText(File, JsonSerializer.Serialize(Values)); }
     }
 
@@ -202,8 +188,6 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public static T Load<T>(string path) where T : Object { return Load(path) as T; }
     }
 }
 

@@ -7,21 +7,10 @@ namespace UnityEngine
     {
         readonly List<Keyframe> _keys = new List<Keyframe>();
 
-        public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
-
-        /// <summary>A copy of the keys, sorted by time; setting replaces them all.</summary>
-        public Keyframe[] keys
+        public AnimationCurve(params Keyframe[] keys)
         {
-            get { return _keys.ToArray(); }
-            set
-            {
-                _keys.Clear();
-                if (value != null) foreach (Keyframe k in value) AddKey(k);
-            }
+            if (keys != null) foreach (Keyframe k in keys) AddKey(k);
         }
-
-        public int length { get { return _keys.Count; } }
-        public Keyframe this[int index] { get { return _keys[index]; } }
 
         /// <summary>Inserts the key in time order; returns its index, or -1 when a key already has that time.</summary>
         public int AddKey(Keyframe key)
@@ -32,7 +21,6 @@ namespace UnityEngine
             _keys.Insert(i, key);
             return i;
         }
-        public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
 
         public float Evaluate(float time)
         {

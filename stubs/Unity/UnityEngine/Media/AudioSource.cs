@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.AudioSource: plays are printed as "audio: OBJECT plays CLIP".
+// Stand-in for UnityEngine.AudioSource: plays are printed as "audio: OBJECT plays CLIP", a stop as "audio: OBJECT stops".
 namespace UnityEngine
 {
     public class AudioSource : Behaviour
@@ -6,20 +6,9 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
 
-        bool playing;
-        float startTime;
-
-        /// <summary>True from Play until Stop, or until a clip that does not loop has run its length.</summary>
-        public bool isPlaying
-        {
-            get { return playing && clip != null && (loop || Time.time - startTime < clip.length); }
-        }
-
         public void Play()
         {
             if (!CanPlay() || clip == null) return;
-            playing = true;
-            startTime = Time.time;
             Announce(clip);
         }
 
@@ -33,10 +22,7 @@ namespace UnityEngine
             if (CanPlay()) Announce(shot);
         }
 
-        public void Stop()
-        {
-            playing = false;
-        }
+        public void Stop() { Engine.Output("audio: " + gameObject.name + " stops"); }
 
         bool CanPlay()
         {

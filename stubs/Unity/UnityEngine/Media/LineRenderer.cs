@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.LineRenderer: the points and widths of a drawn line (nothing is drawn).
+// Stand-in for UnityEngine.LineRenderer: the points of a drawn line and its widths (nothing is drawn).
 using System;
 
 namespace UnityEngine
@@ -6,8 +6,7 @@ namespace UnityEngine
     public class LineRenderer : Renderer
     {
         public bool useWorldSpace = true;
-        public float startWidth = 1f;
-        public float endWidth = 1f;
+        public float startWidth = 1f, endWidth = 1f;
 
         Vector3[] points = new Vector3[0];
 

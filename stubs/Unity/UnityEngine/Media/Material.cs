@@ -41,12 +41,6 @@ namespace UnityEngine
 
         public void SetFloat(string propertyName, float value) { floats[propertyName] = value; }
 
-        public float GetFloat(string propertyName)
-        {
-            float value;
-            return floats.TryGetValue(propertyName, out value) ? value : 0f;
-        }
-
         internal override Object CloneAsset()
         {
             Material copy = new Material(this);

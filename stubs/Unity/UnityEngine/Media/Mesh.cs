@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Mesh and MeshFilter: vertex and triangle data held by an object.
+// Stand-in for UnityEngine.Mesh and MeshFilter: vertex data held by an object (triangles are checked against the vertices).
 namespace UnityEngine
 {
     public sealed class Mesh : Object
@@ -6,17 +6,15 @@ namespace UnityEngine
         Vector3[] vertexList = new Vector3[0];
         int[] triangleList = new int[0];
 
-        /// <summary>Copies in and out, as Unity does.</summary>
+        /// <summary>Copies in, as Unity does.</summary>
         public Vector3[] vertices
         {
-            get { return (Vector3[])vertexList.Clone(); }
             set { vertexList = value == null ? new Vector3[0] : (Vector3[])value.Clone(); }
         }
 
-        /// <summary>Indices into vertices, three per triangle.</summary>
+        /// <summary>Indices into vertices, three per triangle; kept when they all fall within the vertices.</summary>
         public int[] triangles
         {
-            get { return (int[])triangleList.Clone(); }
             set
             {
                 int[] list = value ?? new int[0];

@@ -30,7 +30,6 @@ namespace UnityEngine
                 }
                 return shared;
             }
-            set { shared = value; }
         }
     }
 

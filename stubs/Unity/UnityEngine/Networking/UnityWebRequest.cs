@@ -14,8 +14,6 @@ namespace UnityEngine.Networking
 
         /// <summary>The response body as UTF-8 text.</summary>
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
-
-        public byte[] data { get { return bytes; } }
     }
 
     public class UnityWebRequest : IDisposable
@@ -28,7 +26,6 @@ namespace UnityEngine.Networking
 
         public bool isDone { get; private set; }
         public bool isError { get; private set; }
-        public string error { get; private set; }
         public long responseCode { get; private set; }
 
         bool sent;
@@ -87,18 +84,17 @@ namespace UnityEngine.Networking
             }
             catch (OperationCanceledException)
             {
-                Fail("Request timeout");
+                Fail();
             }
             catch (Exception e) when (e is HttpRequestException || e is IOException || e is UriFormatException || e is ArgumentException || e is NotSupportedException)
             {
-                Fail(e.Message);
+                Fail();
             }
         }
 
-        void Fail(string message)
+        void Fail()
         {
             isError = true;
-            error = message;
             responseCode = 0;
             downloadHandler.bytes = new byte[0];
         }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI.Slider: a value between minValue and maxValue that reports its changes.
+// Stand-in for UnityEngine.UI.Slider: a value between 0 and 1 that reports its changes.
 using UnityEngine.Events;
 
 namespace UnityEngine.UI
@@ -15,19 +15,7 @@ namespace UnityEngine.UI
         float max = 1f;
         float current = 0f;
 
-        public float minValue
-        {
-            get { return min; }
-            set { min = value; Set(current); }
-        }
-
-        public float maxValue
-        {
-            get { return max; }
-            set { max = value; Set(current); }
-        }
-
-        /// <summary>Clamped to minValue..maxValue; onValueChanged runs when the value changes.</summary>
+        /// <summary>Clamped to 0..1; onValueChanged runs when the value changes.</summary>
         public float value
         {
             get { return current; }

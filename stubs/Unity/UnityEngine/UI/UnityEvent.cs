@@ -14,10 +14,6 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) { calls.Add(call); }
 
-        public void RemoveListener(UnityAction call) { calls.Remove(call); }
-
-        public void RemoveAllListeners() { calls.Clear(); }
-
         /// <summary>Runs every listener in order; an exception is reported and the rest still run.</summary>
         public void Invoke()
         {
@@ -40,12 +36,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0>
     {
         List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
-
-        public void AddListener(UnityAction<T0> call) { calls.Add(call); }
-
-        public void RemoveListener(UnityAction<T0> call) { calls.Remove(call); }
-
-        public void RemoveAllListeners() { calls.Clear(); }
 
         /// <summary>Runs every listener in order; an exception is reported and the rest still run.</summary>
         public void Invoke(T0 arg0)

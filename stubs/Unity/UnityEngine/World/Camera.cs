@@ -7,27 +7,14 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        float? aspectOverride;
-
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         /// <summary>Vertical field of view in degrees.</summary>
         public float fieldOfView { get; set; } = 60f;
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
-        public float depth { get; set; }
-        public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
+        public float nearClipPlane { get; } = 0.3f;
 
-        /// <summary>Screen width over height unless set.</summary>
-        public float aspect
-        {
-            get { return aspectOverride ?? Screen.width / (float)Screen.height; }
-            set { aspectOverride = value; }
-        }
-        public void ResetAspect() { aspectOverride = null; }
-
-        public int pixelWidth { get { return Screen.width; } }
-        public int pixelHeight { get { return Screen.height; } }
+        /// <summary>Screen width over height.</summary>
+        public float aspect { get { return Screen.width / (float)Screen.height; } }
 
         /// <summary>The first enabled camera on an active scene object tagged MainCamera.</summary>
         public static Camera main

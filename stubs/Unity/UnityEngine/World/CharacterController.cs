@@ -6,9 +6,9 @@ namespace UnityEngine
 {
     public class CharacterController : Collider
     {
-        public Vector3 center { get; set; } = Vector3.zero;
+        public Vector3 center { get; } = Vector3.zero;
         public float radius { get; set; } = 0.5f;
-        public float height { get; set; } = 2f;
+        public float height { get; } = 2f;
 
         /// <summary>The controller stands on the ground all the time here.</summary>
         public bool isGrounded { get { return true; } }

@@ -10,8 +10,6 @@ namespace UnityEngine
 
         public bool enabled { get { return enabledFlag; } set { enabledFlag = value; } }
 
-        public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
-
         /// <summary>The collider's shape in world space, from its transform as it is now.</summary>
         internal abstract Shape WorldShape();
 
@@ -21,7 +19,7 @@ namespace UnityEngine
     /// <summary>A box of size around center, in the transform's local space (rotated and scaled with it).</summary>
     public class BoxCollider : Collider
     {
-        public Vector3 center { get; set; } = Vector3.zero;
+        public Vector3 center { get; } = Vector3.zero;
         public Vector3 size { get; set; } = Vector3.one;
 
         internal override Shape WorldShape()
@@ -35,7 +33,7 @@ namespace UnityEngine
     /// <summary>A sphere at center (local); its radius grows with the largest axis of the scale.</summary>
     public class SphereCollider : Collider
     {
-        public Vector3 center { get; set; } = Vector3.zero;
+        public Vector3 center { get; } = Vector3.zero;
         public float radius { get; set; } = 0.5f;
 
         internal override Shape WorldShape()

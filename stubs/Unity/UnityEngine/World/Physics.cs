@@ -15,12 +15,7 @@ namespace UnityEngine
 
         static IEnumerable<Collider> Colliders() { return Engine.Active<Collider>().Where(c => c.enabled); }
 
-        public static bool Raycast(Ray ray) { return Raycast(ray, out RaycastHit _, Mathf.Infinity); }
-        public static bool Raycast(Ray ray, float maxDistance) { return Raycast(ray, out RaycastHit _, maxDistance); }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, Mathf.Infinity); }
-        public static bool Raycast(Vector3 origin, Vector3 direction) { return Raycast(new Ray(origin, direction), out RaycastHit _, Mathf.Infinity); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return Raycast(new Ray(origin, direction), out RaycastHit _, maxDistance); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Raycast(new Ray(origin, direction), out hitInfo, Mathf.Infinity); }
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
         {
             return Raycast(new Ray(origin, direction), out hitInfo, maxDistance);
@@ -35,11 +30,11 @@ namespace UnityEngine
             bool found = false;
             foreach (Collider c in Colliders())
             {
-                if (!c.WorldShape().Raycast(ray.origin, ray.direction, out float t, out Vector3 n) || t > best) continue;
+                if (!c.WorldShape().Raycast(ray.origin, ray.direction, out float t) || t > best) continue;
                 if (found && t == best) continue;
                 best = t;
                 found = true;
-                hitInfo = new RaycastHit { collider = c, distance = t, point = ray.GetPoint(t), normal = n };
+                hitInfo = new RaycastHit { collider = c };
             }
             return found;
         }
@@ -74,10 +69,8 @@ namespace UnityEngine
             touching = now;
             foreach ((Collider a, Collider b) in fresh)
             {
-                Vector3 va = a.attachedRigidbody != null ? a.attachedRigidbody.velocity : Vector3.zero;
-                Vector3 vb = b.attachedRigidbody != null ? b.attachedRigidbody.velocity : Vector3.zero;
-                Send(a, new Collision(b, va - vb));
-                Send(b, new Collision(a, vb - va));
+                Send(a, new Collision(b));
+                Send(b, new Collision(a));
             }
         }
 

@@ -9,9 +9,7 @@ namespace UnityEngine
         internal Vector3 acceleration;   // gathered from Force/Acceleration, applied at the next step
 
         public Vector3 velocity { get; set; } = Vector3.zero;
-        public float mass { get; set; } = 1f;
-
-        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
+        public float mass { get; } = 1f;
 
         /// <summary>Force and Acceleration act over the next step; Impulse and VelocityChange at once.</summary>
         public void AddForce(Vector3 force, ForceMode mode)

@@ -114,19 +114,19 @@ namespace UnityEngine
         // ---- raycast ----
 
         /// <summary>First entry of the ray (unit dir) into the shape; a ray starting inside does not hit.</summary>
-        public bool Raycast(Vector3 o, Vector3 dir, out float t, out Vector3 normal)
+        public bool Raycast(Vector3 o, Vector3 dir, out float t)
         {
-            t = 0f; normal = Vector3.zero;
-            if (box) return RayBox(o, dir, ref t, ref normal);
+            t = 0f;
+            if (box) return RayBox(o, dir, ref t);
             if (PointSegment(o, a, b) <= r + 1e-5f) return false;
             t = float.PositiveInfinity;
-            RaySphere(o, dir, a, ref t, ref normal);
-            RaySphere(o, dir, b, ref t, ref normal);
-            RayCylinder(o, dir, ref t, ref normal);
+            RaySphere(o, dir, a, ref t);
+            RaySphere(o, dir, b, ref t);
+            RayCylinder(o, dir, ref t);
             return !float.IsPositiveInfinity(t);
         }
 
-        void RaySphere(Vector3 o, Vector3 v, Vector3 c, ref float best, ref Vector3 normal)
+        void RaySphere(Vector3 o, Vector3 v, Vector3 c, ref float best)
         {
             Vector3 m = o - c;
             float bq = Vector3.Dot(m, v), cq = m.sqrMagnitude - r * r;
@@ -135,10 +135,9 @@ namespace UnityEngine
             float t = -bq - (float)Math.Sqrt(disc);
             if (t < 0f || t >= best) return;
             best = t;
-            normal = (o + v * t - c).normalized;
         }
 
-        void RayCylinder(Vector3 o, Vector3 v, ref float best, ref Vector3 normal)
+        void RayCylinder(Vector3 o, Vector3 v, ref float best)
         {
             Vector3 axis = b - a;
             float len = axis.magnitude;
@@ -154,16 +153,14 @@ namespace UnityEngine
             float along = Vector3.Dot(m + v * t, axis);
             if (t < 0f || t >= best || along < 0f || along > len) return;
             best = t;
-            normal = (mp + vp * t).normalized;
         }
 
-        bool RayBox(Vector3 o, Vector3 v, ref float t, ref Vector3 normal)
+        bool RayBox(Vector3 o, Vector3 v, ref float t)
         {
             Quaternion inv = Quaternion.Inverse(rot);
             Vector3 lo = inv * (o - center), lv = inv * v;
             float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
             int axis = -1;
-            float sign = 0f;
             for (int i = 0; i < 3; i++)
             {
                 if (Math.Abs(lv[i]) < 1e-9f)
@@ -173,14 +170,11 @@ namespace UnityEngine
                 }
                 float t1 = (-half[i] - lo[i]) / lv[i], t2 = (half[i] - lo[i]) / lv[i];
                 if (t1 > t2) { float x = t1; t1 = t2; t2 = x; }
-                if (t1 > tmin) { tmin = t1; axis = i; sign = lv[i] > 0f ? -1f : 1f; }
+                if (t1 > tmin) { tmin = t1; axis = i; }
                 tmax = Math.Min(tmax, t2);
             }
             if (axis < 0 || tmax < tmin || tmin < 0f) return false;
-            Vector3 n = Vector3.zero;
-            n[axis] = sign;
             t = tmin;
-            normal = rot * n;
             return true;
         }
     }
