@@ -69,7 +69,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            var c = new Coroutine(this, routine);
+            var c = new Coroutine(this, routine, null);
             coroutines.Add(c);
             c.Step(Coroutine.Phase.Start);
             return c;
@@ -86,8 +86,12 @@ namespace UnityEngine
                 return null;
             }
             var routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
-            return StartCoroutine(routine);
+            Coroutine c = StartCoroutine(routine);
+            c.methodName = methodName;
+            return c;
         }
+
+        public void StopCoroutine(string methodName) { coroutines.RemoveAll(c => c.methodName == methodName); }
     }
 
     public class YieldInstruction { }
@@ -120,10 +124,13 @@ namespace UnityEngine
         int yieldFrame;
         bool yieldedAtEnd;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
+        internal string methodName;
+
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
         {
             this.owner = owner;
             this.routine = routine;
+            this.methodName = methodName;
         }
 
         bool Ready(Phase phase)

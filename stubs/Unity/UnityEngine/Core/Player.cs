@@ -63,6 +63,8 @@ namespace UnityEngine
 
         public static bool GetMouseButtonUp(int button) { return button == 0 && !mouseNow && mouseBefore; }
 
+        public static bool GetKeyDown(KeyCode key) { return keysNow.Contains(key) && !keysBefore.Contains(key); }
+
         public static bool GetKeyUp(KeyCode key) { return !keysNow.Contains(key) && keysBefore.Contains(key); }
 
         public static float GetAxis(string axisName)
@@ -113,12 +115,13 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Reachable while any network interface of this machine is up.</summary>
+        /// <summary>Reachable while any network interface of this machine (the loopback one counts: the
+        /// notice server may be local) is up.</summary>
         public static NetworkReachability internetReachability
         {
             get
             {
-                return NetworkInterface.GetAllNetworkInterfaces().Any(n => n.OperationalStatus == OperationalStatus.Up || n.NetworkInterfaceType == NetworkInterfaceType.Loopback)
+                return NetworkInterface.GetAllNetworkInterfaces().Any(n => n.OperationalStatus == OperationalStatus.Up)
                     ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
             }
         }

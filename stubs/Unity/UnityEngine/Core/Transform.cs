@@ -115,6 +115,8 @@ namespace UnityEngine
 
         public Vector3 up { get { return rotation * Vector3.up; } }
 
+        public Vector3 right { get { return rotation * Vector3.right; } }
+
         public Vector3 TransformPoint(Vector3 point)
         {
             Vector3 inParent = localPosition + localRotation * Vector3.Scale(localScale, point);
