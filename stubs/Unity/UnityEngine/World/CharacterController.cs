@@ -10,14 +10,11 @@ namespace UnityEngine
         public float radius { get; set; } = 0.5f;
         public float height { get; } = 2f;
 
-        /// <summary>The controller stands on the ground all the time here.</summary>
-        public bool isGrounded { get { return true; } }
-
-        /// <summary>Moves the transform by speed per second (y ignored) over this frame; true = grounded.</summary>
-        public bool SimpleMove(Vector3 speed)
+        /// <summary>Moves the transform by speed per second (y ignored) over this frame. The game
+        /// never reads Unity's grounded answer, so none is given.</summary>
+        public void SimpleMove(Vector3 speed)
         {
             transform.position += new Vector3(speed.x, 0f, speed.z) * Time.deltaTime;
-            return isGrounded;
         }
 
         internal override Shape WorldShape()
