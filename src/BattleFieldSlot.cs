@@ -82,8 +82,7 @@ public class BattleFieldSlot {
 		SlotType type = (SlotType)slotData.slotType;
 		bool explodes = type == SlotType.OriginBomb || type == SlotType.FatalBomb || type == SlotType.PropBomb || type == SlotType.SplitBomb;
 		
-		if(slotParent != null)
-			GameObject.Destroy(slotParent, explodes && Devour.instance != null ? 0.5f : 0f);
+		GameObject.Destroy(slotParent, explodes && Devour.instance != null ? 0.5f : 0f);
 	}
 	
 	/// <summary>

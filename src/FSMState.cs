@@ -38,13 +38,10 @@ public abstract class FSMState
 
     /// <summary>
     /// Takes the next waypoint, in order and back to the first after the last, as destPos. The
-    /// first call gives the first waypoint; with no waypoints destPos stays as it is.
+    /// first call gives the first waypoint.
     /// </summary>
     protected void FindNextPoint()
     {
-        if (waypoints == null || waypoints.Length == 0)
-            return;
-
         curPoint = (curPoint + 1) % waypoints.Length;
         destPos = waypoints[curPoint].position;
     }

@@ -1,17 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Moves by the weighted sum of its enabled Steering components each frame: the force is capped
-/// at maxForce, changes the velocity by force / mass * deltaTime, and the velocity is capped at
-/// maxSpeed (with isPlanar it stays in the XZ plane). It faces its velocity while moving.
+/// Moves by the weighted sum of its enabled Steering components each frame: the force changes the
+/// velocity by force * deltaTime, and the velocity is capped at maxSpeed (with isPlanar it stays
+/// in the XZ plane). It faces its velocity while moving.
 /// </summary>
 public class Vehicle : MonoBehaviour {
 
 	public float maxSpeed = 10;
-
-	public float maxForce = 100;
-
-	public float mass = 1;
 
 	public Vector3 velocity;
 
@@ -34,9 +30,7 @@ public class Vehicle : MonoBehaviour {
 				steeringForce += s.Force() * s.weight;
 		}
 
-		steeringForce = Vector3.ClampMagnitude(steeringForce, maxForce);
-
-		velocity = Vector3.ClampMagnitude(velocity + steeringForce / mass * Time.deltaTime, maxSpeed);
+		velocity = Vector3.ClampMagnitude(velocity + steeringForce * Time.deltaTime, maxSpeed);
 
 		if(isPlanar)
 			velocity.y = 0;

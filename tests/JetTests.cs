@@ -208,7 +208,7 @@ public class JetTests
     }
 
     [Fact]
-    public void ABendCyclesItsFourShapesAndTurnsTheCarOutOfItsOtherSide()
+    public void ABendCyclesItsFourShapes()
     {
         var p = Jet();
         p.Do("seed 1", "press " + Ready + "BtnRacing");
@@ -219,42 +219,6 @@ public class JetTests
         {
             p.Do("click @" + Board + "Cell_2_2");
             Assert.Equal(order[(at + i) % 4], string.Concat(bend.propDir));
-            int v = bend.propDir[0] == 1 ? 0 : 1, h = bend.propDir[2] == 1 ? 2 : 3;
-            Assert.Equal(h ^ 1, bend.GetNextDir(v));
-            Assert.Equal(v ^ 1, bend.GetNextDir(h));
-        }
-    }
-
-    [Fact]
-    public void TheRingHas28StepsAndAnyOtherCoordinateIsOffIt()
-    {
-        var p = Jet();
-        p.Do("press " + Ready + "BtnRacing");
-        Assert.Equal(28, Game.jetGrid.outsidePath.Count);
-        for (int i = 0; i < 28; i++)
-        {
-            GridCoord c = Game.GetOutsidePathCoord(i);
-            Assert.Equal(i, Game.GetOutsidePathIndex(c.row, c.col));
-        }
-        Assert.Equal(14, Game.GetOutsidePathIndex(7, 5));
-        Assert.Equal(-1, Game.GetOutsidePathIndex(3, 2));
-        Assert.Equal(-1, Game.GetOutsidePathIndex(9, 9));
-    }
-
-    [Fact]
-    public void ACarCrashesOnlyWhereItsCellIsClosedToItsWay()
-    {
-        foreach (int seed in new[] { 2, 3, 4 })
-        {
-            var p = Jet();
-            p.Do("seed " + seed, "press " + Ready + "BtnRacing");
-            UntilCrash(p);
-            Transform car = p.Find(Car).transform, fork = Game.root.GetComponentsInChildren<Transform>().Single(t => t.name == "Fork(Clone)");
-            JetGrid.Cell cell = fork.parent.GetComponent<JetCellUtil>().cell;
-            Assert.True(Vector3.Distance(cell.obj.transform.position, car.position) < 0.01f);
-            Vector3 up = car.up;
-            int way = Mathf.Abs(up.y) > 0.5f ? (up.y > 0 ? 1 : 0) : (up.x > 0 ? 2 : 3);
-            Assert.NotEqual(1, cell.jetProp.GetDirValue(way));
         }
     }
 

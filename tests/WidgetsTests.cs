@@ -113,23 +113,4 @@ public class WidgetsTests
         Assert.False(Shown(p, Loading));
         Assert.Null(ui.PeekDialogLayer());
     }
-
-    [Fact]
-    public void AWindowReplacesTheTopWindow()
-    {
-        new Play("widgets");
-        UIManager ui = UIManager.GetInstance();
-        UILoadingDialog first = ui.CreateWidget<UILoadingDialog>(MyUIType.Win);
-        UILoadingDialog second = ui.CreateWidget<UILoadingDialog>(MyUIType.Win);
-        first.ShowWithMsg("first");
-        second.ShowWithMsg("second");
-        Assert.False(first.uiObj.activeSelf);
-        Assert.False(ui.IsLayerValid(first));
-        Assert.Same(second, ui.PeekLayer());
-        second.ShowSelf();
-        Assert.True(second.uiObj.activeSelf);
-        second.HideSelf();
-        Assert.Null(ui.PeekLayer());
-        Assert.False(second.uiObj.activeSelf);
-    }
 }

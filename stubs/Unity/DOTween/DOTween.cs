@@ -270,15 +270,10 @@ namespace DG.Tweening
             return t;
         }
 
-        /// <summary>Stops the tween; complete first sets its end value and calls its OnComplete.
-        /// A null or finished tween is left alone.</summary>
-        public static void Kill(this Tween t, bool complete = false)
+        /// <summary>Stops the tween where it is. A null or finished tween is left alone.</summary>
+        public static void Kill(this Tween t, bool complete)
         {
-            if (t == null || t.killed) return;
-            t.killed = true;
-            if (!complete) return;
-            t.ApplyEnd();
-            TweenRunner.Complete(t);
+            if (t != null) t.killed = true;
         }
     }
 }

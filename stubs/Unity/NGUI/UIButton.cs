@@ -4,9 +4,6 @@ using UnityEngine;
 
 public class UIButton : MonoBehaviour
 {
-    /// <summary>The button whose onClick list is running, else null.</summary>
-    public static UIButton current;
-
     public List<EventDelegate> onClick = new List<EventDelegate>();
 
     /// <summary>Whether the button takes clicks; it is the component's enabled flag.</summary>
@@ -19,9 +16,6 @@ public class UIButton : MonoBehaviour
     public void OnClick()
     {
         if (!NGUITools.GetActive(this)) return;
-        UIButton previous = current;
-        current = this;
         EventDelegate.Execute(onClick);
-        current = previous;
     }
 }

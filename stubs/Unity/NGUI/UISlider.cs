@@ -4,9 +4,6 @@ using UnityEngine;
 
 public class UISlider : MonoBehaviour
 {
-    /// <summary>The slider whose onChange list is running, else null.</summary>
-    public static UISlider current;
-
     /// <summary>With more than one step the value snaps to 0, 1/(n-1), ..., 1.</summary>
     public int numberOfSteps;
     public List<EventDelegate> onChange = new List<EventDelegate>();
@@ -22,10 +19,7 @@ public class UISlider : MonoBehaviour
             float before = this.value;
             rawValue = Mathf.Clamp01(value);
             if (this.value == before) return;
-            UISlider previous = current;
-            current = this;
             EventDelegate.Execute(onChange);
-            current = previous;
         }
     }
 

@@ -9,16 +9,13 @@ public class UIToggle : MonoBehaviour
 
     /// <summary>0 for a lone check box; switching one toggle of a group on switches the others off.</summary>
     public int group;
-    /// <summary>The value before anything sets it.</summary>
-    public bool startsActive;
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     bool isActive;
-    bool isSet;
 
     public bool value
     {
-        get { return isSet ? isActive : startsActive; }
+        get { return isActive; }
         set { Set(value); }
     }
 
@@ -26,12 +23,7 @@ public class UIToggle : MonoBehaviour
     /// after switching the rest of the group off.</summary>
     public void Set(bool state)
     {
-        if (state == value)
-        {
-            isActive = state;
-            isSet = true;
-            return;
-        }
+        if (state == value) return;
         if (state && group != 0)
         {
             foreach (UIToggle other in new List<UIToggle>(Engine.Active<UIToggle>()))
@@ -43,7 +35,6 @@ public class UIToggle : MonoBehaviour
             }
         }
         isActive = state;
-        isSet = true;
         // A toggle set from inside another toggle's onChange runs no onChange of its own: the
         // editor sets its tables' toggles from a slot-type toggle's onChange and relies on it.
         if (current != null) return;

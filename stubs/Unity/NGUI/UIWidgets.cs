@@ -31,7 +31,6 @@ public class UIInput : MonoBehaviour
 
     public string text
     {
-        get { return value; }
         set { this.value = value; }
     }
 }

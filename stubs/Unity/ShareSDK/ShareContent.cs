@@ -6,12 +6,8 @@ namespace cn.sharesdk.unity3d
 		public string text { get; private set; }
 		public string title { get; private set; }
 		public string imagePath { get; private set; }
-		public string titleUrl { get; private set; }
-		public string site { get; private set; }
-		public string siteUrl { get; private set; }
-		public string url { get; private set; }
-		public string comment { get; private set; }
-		public int shareType { get; private set; }
+		string titleUrl, site, siteUrl, url, comment;
+		int shareType;
 
 		public void SetText(string value) { text = value; }
 		public void SetTitle(string value) { title = value; }

@@ -3,31 +3,14 @@ namespace cn.sharesdk.unity3d
 {
 	public enum ContentType
 	{
-		Auto,
-		Text,
-		Image,
-		Webpage,
-		Music,
-		Video,
-		File
+		Image
 	}
 
 	public enum ResponseState
 	{
-		Begin,
-		Success,
-		Fail,
-		Cancel
 	}
 
 	public enum PlatformType
 	{
-		SinaWeibo,
-		QQ,
-		QZone,
-		WeChat,
-		WeChatMoments,
-		Facebook,
-		Twitter
 	}
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 
 public static class iTween
 {
-    public enum EaseType { linear, easeOutSine, easeOutExpo }
+    public enum EaseType { easeOutSine }
 
     /// <summary>One running tween. It waits out its delay, then reads its start value and runs for
     /// its time; it pauses while its object is inactive.</summary>
@@ -14,7 +14,6 @@ public static class iTween
     {
         public GameObject obj;
         public float delay, time, elapsed;
-        public EaseType ease;
         public bool started;
         public Action start;            // reads the start value once the delay is over
         public Action<float> apply;     // sets the object for progress 0..1 (eased)
@@ -32,7 +31,7 @@ public static class iTween
         Engine.Resetting += () => jobs.Clear();
     }
 
-    /// <summary>Keys: position (Vector3), time (1), delay (0), easetype (easeOutExpo), islocal (false),
+    /// <summary>Keys: position (Vector3), time (1), delay (0), easetype (easeOutSine, the one ease), islocal (false),
     /// oncomplete, oncompletetarget (the moved object), oncompleteparams.</summary>
     public static void MoveTo(GameObject target, Hashtable args)
     {
@@ -43,7 +42,7 @@ public static class iTween
         job.start = () => from = local ? target.transform.localPosition : target.transform.position;
         job.apply = p =>
         {
-            Vector3 v = from + (end - from) * Eased(job.ease, p);
+            Vector3 v = from + (end - from) * Eased(p);
             if (local) target.transform.localPosition = v; else target.transform.position = v;
         };
         jobs.Add(job);
@@ -59,7 +58,7 @@ public static class iTween
         job.start = () => from = target.transform.localScale;
         job.apply = p =>
         {
-            float e = Eased(job.ease, p);
+            float e = Eased(p);
             float swing = (float)Math.Sin(e * Math.PI * 4.0) * (1f - e);
             target.transform.localScale = from + amount * swing;
         };
@@ -72,7 +71,6 @@ public static class iTween
         job.obj = target;
         job.time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
         job.delay = args.ContainsKey("delay") ? Convert.ToSingle(args["delay"]) : 0f;
-        job.ease = args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.easeOutExpo;
         job.oncomplete = args["oncomplete"] as string;
         job.oncompletetarget = args.ContainsKey("oncompletetarget") ? (GameObject)args["oncompletetarget"] : target;
         job.hasParams = args.ContainsKey("oncompleteparams");
@@ -80,15 +78,7 @@ public static class iTween
         return job;
     }
 
-    static float Eased(EaseType ease, float t)
-    {
-        switch (ease)
-        {
-            case EaseType.easeOutSine: return (float)Math.Sin(t * Math.PI / 2.0);
-            case EaseType.easeOutExpo: return t >= 1f ? 1f : 1f - (float)Math.Pow(2.0, -10.0 * t);
-            default: return t;
-        }
-    }
+    static float Eased(float t) { return (float)Math.Sin(t * Math.PI / 2.0); }
 
     static void Update()
     {

@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -57,8 +56,6 @@ namespace UnityEngine
         internal bool awoken, started, onEnabled;
         internal List<Coroutine> coroutines = new List<Coroutine>();
 
-        public static void print(object message) { Debug.Log(message); }
-
         internal override Component CloneComponent()
         {
             var copy = (MonoBehaviour)base.CloneComponent();
@@ -69,29 +66,16 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            var c = new Coroutine(this, routine, null);
+            var c = new Coroutine(this, routine);
             coroutines.Add(c);
             c.Step(Coroutine.Phase.Start);
             return c;
         }
 
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-
-        public Coroutine StartCoroutine(string methodName, object value)
+        public Coroutine StartCoroutine(string methodName)
         {
-            MethodInfo m = Engine.Method(GetType(), methodName);
-            if (m == null)
-            {
-                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-                return null;
-            }
-            var routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
-            Coroutine c = StartCoroutine(routine);
-            c.methodName = methodName;
-            return c;
+            return StartCoroutine((IEnumerator)Engine.Method(GetType(), methodName).Invoke(this, null));
         }
-
-        public void StopCoroutine(string methodName) { coroutines.RemoveAll(c => c.methodName == methodName); }
     }
 
     public class YieldInstruction { }
@@ -124,13 +108,10 @@ namespace UnityEngine
         int yieldFrame;
         bool yieldedAtEnd;
 
-        internal string methodName;
-
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
             this.routine = routine;
-            this.methodName = methodName;
         }
 
         bool Ready(Phase phase)

@@ -86,11 +86,7 @@ namespace UnityEngine
         /// makes the new ones, then they all wake, as when Unity opens a scene.</summary>
         public static void LoadScene(string name)
         {
-            if (!scenes.TryGetValue(name, out Action build))
-            {
-                Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
-                return;
-            }
+            Action build = scenes[name];
             foreach (GameObject r in roots.Where(r => !r.kept).ToList()) Kill(r);
             loading = true;
             int first = roots.Count;
@@ -131,7 +127,6 @@ namespace UnityEngine
                     catch (Exception e) { Report(e); }
                 }
             }
-            Broadcast("LateUpdate");
             GUI.BeginFrame();
             Broadcast("OnGUI");
             RunCoroutines(Coroutine.Phase.EndOfFrame);

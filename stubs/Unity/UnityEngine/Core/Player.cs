@@ -22,14 +22,7 @@ namespace UnityEngine
         public static float realtimeSinceStartup { get { return time; } }
     }
 
-    public enum KeyCode
-    {
-        None, Backspace, Tab, Return, Escape, Space, Delete,
-        Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow, DownArrow, RightArrow, LeftArrow, LeftShift, RightShift, LeftControl, RightControl,
-        Mouse0, Mouse1, Mouse2
-    }
+    public enum KeyCode { None, Escape }
 
     /// <summary>Reads the state the host sets on Engine; down and up are the changes since the
     /// previous frame.</summary>
@@ -63,8 +56,6 @@ namespace UnityEngine
 
         public static bool GetMouseButtonUp(int button) { return button == 0 && !mouseNow && mouseBefore; }
 
-        public static bool GetKeyDown(KeyCode key) { return keysNow.Contains(key) && !keysBefore.Contains(key); }
-
         public static bool GetKeyUp(KeyCode key) { return !keysNow.Contains(key) && keysBefore.Contains(key); }
 
         public static float GetAxis(string axisName)
@@ -95,7 +86,7 @@ namespace UnityEngine
         }
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {

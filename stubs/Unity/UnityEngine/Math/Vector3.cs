@@ -18,7 +18,7 @@ namespace UnityEngine
 
         public float this[int i]
         {
-            get { return i == 0 ? x : i == 1 ? y : i == 2 ? z : throw new IndexOutOfRangeException("Invalid Vector3 index!"); }
+            get { return i == 0 ? x : i == 1 ? y : z; }
         }
 
         public float sqrMagnitude { get { return x * x + y * y + z * z; } }

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.PrimitiveType: the shapes GameObject.CreatePrimitive makes.
 namespace UnityEngine
 {
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+    public enum PrimitiveType { Sphere, Cube, Quad }
 }

@@ -1,25 +1,21 @@
 // Stand-in for UnityEngine.Texture2D: pixels read back from the screen, which is blank (black)
 // because nothing is drawn, encoded as real PNG bytes through the NuGet package BigGustave.
-using System;
 using BigGustave;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { RGB24 }
 
     public class Texture2D : Object
     {
-        readonly TextureFormat format;
-        // Four bytes (r, g, b, a) per pixel, rows from the bottom up as Unity counts them.
+        // Three bytes (r, g, b) per pixel, rows from the bottom up as Unity counts them.
         readonly byte[] pixels;
 
         public Texture2D(int width, int height, TextureFormat format, bool mipmap)
         {
-            if (width <= 0 || height <= 0) throw new ArgumentException("Failed to create texture because of invalid parameters.");
             this.width = width;
             this.height = height;
-            this.format = format;
-            pixels = new byte[width * height * 4];
+            pixels = new byte[width * height * 3];
         }
 
         public int width { get; private set; }
@@ -39,11 +35,10 @@ namespace UnityEngine
                     int sx = sx0 + i, sy = sy0 + j, tx = destX + i, ty = destY + j;
                     if (sx < 0 || sy < 0 || sx >= Screen.width || sy >= Screen.height) continue;
                     if (tx < 0 || ty < 0 || tx >= width || ty >= height) continue;
-                    int p = (ty * width + tx) * 4;
+                    int p = (ty * width + tx) * 3;
                     pixels[p] = 0;
                     pixels[p + 1] = 0;
                     pixels[p + 2] = 0;
-                    pixels[p + 3] = 255;
                 }
             }
         }
@@ -53,18 +48,16 @@ namespace UnityEngine
         {
         }
 
-        /// <summary>PNG bytes of this texture, top row first; with alpha unless the format is RGB24.</summary>
+        /// <summary>PNG bytes of this texture (RGB, no alpha), top row first.</summary>
         public byte[] EncodeToPNG()
         {
-            bool alpha = format != TextureFormat.RGB24;
-            PngBuilder png = PngBuilder.Create(width, height, alpha);
+            PngBuilder png = PngBuilder.Create(width, height, false);
             for (int y = 0; y < height; y++)
             {
                 for (int x = 0; x < width; x++)
                 {
-                    int p = (y * width + x) * 4;
-                    byte a = alpha ? pixels[p + 3] : (byte)255;
-                    png.SetPixel(new Pixel(pixels[p], pixels[p + 1], pixels[p + 2], a, false), x, height - 1 - y);
+                    int p = (y * width + x) * 3;
+                    png.SetPixel(new Pixel(pixels[p], pixels[p + 1], pixels[p + 2]), x, height - 1 - y);
                 }
             }
             return png.Save(new PngBuilder.SaveOptions());

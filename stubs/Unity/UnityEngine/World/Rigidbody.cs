@@ -1,26 +1,20 @@
 // Stand-in for UnityEngine.Rigidbody: a body that moves by its velocity in the physics step
-// (forces and velocity changes, no gravity, no bouncing; contacts are reported by Physics).
+// (accelerations and velocity changes, no gravity, no bouncing; contacts are reported by Physics).
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Acceleration, VelocityChange }
 
     public class Rigidbody : Component
     {
-        internal Vector3 acceleration;   // gathered from Force/Acceleration, applied at the next step
+        internal Vector3 acceleration;   // gathered from Acceleration, applied at the next step
 
         public Vector3 velocity { get; set; } = Vector3.zero;
-        public float mass { get; } = 1f;
 
-        /// <summary>Force and Acceleration act over the next step; Impulse and VelocityChange at once.</summary>
+        /// <summary>Acceleration acts over the next step; VelocityChange at once.</summary>
         public void AddForce(Vector3 force, ForceMode mode)
         {
-            switch (mode)
-            {
-                case ForceMode.Force: acceleration += force / mass; break;
-                case ForceMode.Acceleration: acceleration += force; break;
-                case ForceMode.Impulse: velocity += force / mass; break;
-                case ForceMode.VelocityChange: velocity += force; break;
-            }
+            if (mode == ForceMode.Acceleration) acceleration += force;
+            else velocity += force;
         }
 
         /// <summary>Applies the gathered acceleration over dt and moves; returns the displacement.</summary>
