@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Enemy driver. It patrols the objects tagged "WandarPoint" in the order the scene gives them,
+/// Enemy driver. It patrols the objects tagged "Waypoint" in the order the scene gives them,
 /// and the player is the object tagged "Player". Reason and then Act run every frame on the
 /// current state, so a state entered in Reason acts in the same frame. A bullet spawns at
 /// bulletSpawnPoint, which must lie outside the enemy's own collider.
@@ -24,7 +24,7 @@ public class AIController : FSM
 
         playerTransform = GameObject.FindWithTag("Player").transform;
 
-        pointList = GameObject.FindGameObjectsWithTag("WandarPoint");
+        pointList = GameObject.FindGameObjectsWithTag("Waypoint");
         Transform[] waypoints = new Transform[pointList.Length];
         for (int i = 0; i < pointList.Length; i++)
         {

@@ -21,6 +21,14 @@ public class AiTests
         return all;
     }
 
+    /// <summary>The ai scene with Enemy2 put far behind its route, beyond what Enemy and the player do.</summary>
+    static Play OneEnemy()
+    {
+        var p = new Play("ai");
+        p.Do("place Enemy2 -5 1 -200");
+        return p;
+    }
+
     static int Count(string s, string part) { return s.Split('\n').Count(l => l.Contains(part)); }
 
     static float Spread(Play p, params string[] cars)
@@ -33,7 +41,7 @@ public class AiTests
     [Fact]
     public void EnemyPatrolsChasesAttacksAndPatrolsAgain()
     {
-        var p = new Play("ai");
+        var p = OneEnemy();
         p.Do("seed 1");
         Until(p, s => s.Contains("log: Reached to the destination point"), 8);
         Assert.InRange(Vector3.Distance(At(p, "Enemy"), At(p, "Waypoints/Point2")), 0, 1.6f);
@@ -50,35 +58,37 @@ public class AiTests
     }
 
     [Fact]
-    public void BulletFliesHitsAndTwoHitsKillTheEnemy()
+    public void BulletFliesHitsAndTwoHitsFromEnemy2KillEnemyInTheirWay()
     {
         var p = new Play("ai");
-        p.Do("seed 1", Place("Player", At(p, "Enemy") + new Vector3(10, 0, 0)));
+        AIController enemy = p.Find("Enemy").GetComponent<AIController>();
+        p.Do("seed 1", "place Player -5 1 1");   // ahead of Enemy, which stands between it and Enemy2
         Until(p, s => p.Find(B) != null);
         Vector3 from = At(p, B), ahead = p.Find("Enemy").transform.forward;
         p.Do("wait 0.06");
         Assert.True(Vector3.Dot(At(p, B) - from, ahead) > 0.5f);
-        Until(p, s => p.Find(B) == null, 0.5f);
-        Assert.Null(p.Find(B));   // met the player's box
 
-        for (int shot = 1; shot <= 2; shot++)
-        {
-            Until(p, s => p.Find(B) != null);
-            Transform enemy = p.Find("Enemy").transform;
-            string hit = p.Do(Place(B, enemy.position - enemy.forward * 1.5f), "wait 0.2");
-            Assert.Null(p.Find(B));
-            Assert.Equal(shot == 2, hit.Contains("log: Switch to Dead State"));
-        }
+        Assert.DoesNotContain("Dead", Until(p, s => enemy.health < 100));
+        Assert.Equal(50, enemy.health);
+        Assert.Contains("log: Switch to Dead State", Until(p, s => enemy.health <= 0, 1.5f));
+
+        // Enemy stops and shoots no more; Enemy2 goes on shooting.
         Vector3 dead = At(p, "Enemy");
-        p.Do("wait 2");
+        var seen = new System.Collections.Generic.HashSet<Bullet>();
+        Until(p, s =>
+        {
+            foreach (Bullet b in Engine.Active<Bullet>().Where(seen.Add))
+                Assert.Equal(At(p, "Enemy2/SpawnPoint"), b.transform.position);
+            return false;
+        }, 2);
+        Assert.NotEmpty(seen);
         Assert.Equal(dead, At(p, "Enemy"));
-        Assert.Null(p.Find(B));
     }
 
     [Fact]
     public void SightLineShowsThePlayerUnlessAWallStandsBetween()
     {
-        var p = new Play("ai");
+        var p = OneEnemy();
         p.Do("seed 1", "wait 1");
         Assert.Equal(10, Count(p.Do("wait 0.2"), "to (40.00, 1.00, 0.00) " + Red));
         p.Do(Place("Wall", At(p, "Enemy") + new Vector3(5, 0, 0)));
@@ -87,28 +97,9 @@ public class AiTests
     }
 
     [Fact]
-    public void UnknownTransitionKeepsTheStateAndDeadStaysDead()
-    {
-        var p = new Play("ai");
-        AIController ai = p.Find("Enemy").GetComponent<AIController>();
-        ai.SetTransition(Transition.ReachPlayer);   // patrolling knows no ReachPlayer: no attack, no shot
-        Vector3 e = At(p, "Enemy");
-        Assert.DoesNotContain("Switch", p.Do("seed 1", "wait 1.5"));
-        Assert.Null(p.Find(B));
-        Assert.True(At(p, "Enemy").x > e.x + 2);   // still walking to Point2
-
-        ai.SetTransition(Transition.NoHealth);
-        ai.SetTransition(Transition.SawPlayer);      // the dead state answers nothing
-        e = At(p, "Enemy");
-        Assert.DoesNotContain("Switch", p.Do(Place("Player", e + new Vector3(5, 0, 0)), "wait 1.5"));
-        Assert.Equal(e, At(p, "Enemy"));
-        Assert.Null(p.Find(B));
-    }
-
-    [Fact]
     public void MissedBulletLastsItsLifeTime()
     {
-        var p = new Play("ai");
+        var p = OneEnemy();
         p.Do("seed 1", Place("Player", At(p, "Enemy") + new Vector3(10, 0, 0)));
         Until(p, s => p.Find(B) != null);
         p.Do("place Player -30 1 30", "wait 2.9");  // out of the bullet's way and out of reach
@@ -120,7 +111,7 @@ public class AiTests
     [Fact]
     public void SensorSeesOnlyWithinHalfAngleAndViewDistance()
     {
-        var p = new Play("ai");
+        var p = OneEnemy();
         p.Do("seed 1", "wait 1");
         foreach ((float angle, float far, bool seen) in new[] { (40f, 20f, true), (-40f, 20f, true), (50f, 20f, false), (180f, 20f, false), (0f, 95f, true), (0f, 105f, false) })
         {

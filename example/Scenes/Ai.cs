@@ -1,5 +1,5 @@
 // The ai scene: a camera over the ground, the Player with its sight trigger, the TriggerSystemManager,
-// the Enemy that patrols four waypoints and shoots the Bullet prefab, a Wall to hide behind, the steering
+// the Enemy and Enemy2 that patrol four waypoints and shoot the Bullet prefab, a Wall to hide behind, the steering
 // vehicles (seek, flee, pursuit, evade, cohesion, separation) north of the enemy's ground, and the A*
 // Agent with its end points south-west of it.
 using UnityEngine;
@@ -28,13 +28,18 @@ public static partial class Scenes
             // Patrolled in this order.
             GameObject route = Obj("Waypoints");
             float[] xz = { -5, -5, 5, -5, 5, 5, -5, 5 };
-            for (int i = 0; i < 4; i++) Obj("Point" + (i + 1), route, xz[2 * i], 1, xz[2 * i + 1]).tag = "WandarPoint";
+            for (int i = 0; i < 4; i++) Obj("Point" + (i + 1), route, xz[2 * i], 1, xz[2 * i + 1]).tag = "Waypoint";
 
-            GameObject enemy = Obj("Enemy", null, -5, 1, -5);
-            enemy.AddComponent<CharacterController>();
-            GameObject spawn = Obj("SpawnPoint", enemy, 0, 0, 1.5f);
-            Add<AIController>(enemy, "bullet", bullet, "bulletSpawnPoint", spawn.transform);
-            Add<SightSensor>(enemy, "fieldOfView", 45f, "viewDistance", 100f);
+            // Two enemies built alike on the same route, Enemy2 four behind Enemy: its shots at a
+            // player ahead of Enemy meet Enemy.
+            foreach ((string name, float z) in new[] { ("Enemy", -5f), ("Enemy2", -9f) })
+            {
+                GameObject enemy = Obj(name, null, -5, 1, z);
+                enemy.AddComponent<CharacterController>();
+                GameObject spawn = Obj("SpawnPoint", enemy, 0, 0, 1.5f);
+                Add<AIController>(enemy, "bullet", bullet, "bulletSpawnPoint", spawn.transform);
+                Add<SightSensor>(enemy, "fieldOfView", 45f, "viewDistance", 100f);
+            }
 
             // Out of the way until placed between the enemy and the player.
             Add<BoxCollider>(Obj("Wall", null, 0, 1, -40)).size = new Vector3(1, 4, 6);
