@@ -11,6 +11,7 @@ public class CMDGenAppointCells : Command {
 	{
 		base.Execute ();
 		index = 0;
+		survivalAppointCells.End();
 		// Cells are generated one at a time: each GenerateCell's callback starts the next, so they
 		// never overlap.
 		survivalAppointCells.appointCells[index].AppointCell(false);
@@ -20,10 +21,10 @@ public class CMDGenAppointCells : Command {
 	
 	private void CallBack() {
 		index++;
-		// After the last cell, the tap handler is removed before the map refreshes and checks for
+		// After the last cell, the chosen cells are dropped before the map refreshes and checks for
 		// matches.
 		if(index >= survivalAppointCells.appointCells.Count) {
-			survivalAppointCells.End();
+			survivalAppointCells.appointCells = null;
 			SurvivalMap.instance.UpdateMap();
 			SurvivalMap.instance.CheckMatch(null);
 		}else {

@@ -192,6 +192,7 @@ public class SurvivalMap {
             for (int i = 0; i < centerCells.Count; i++) {
                 eliminateCell(centerCells[i]);
             }
+            UpdateMap();
         }
         // Runs even when nothing matched, so every move is followed by the callback.
         if (checkMatchAction != null) {

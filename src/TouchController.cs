@@ -47,7 +47,7 @@ public class TouchController:MonoBehaviour {
                     map.isAppointCells = false;
                 }
             }
-        } else if (GUI.Button(new Rect(Screen.width - 150, 10, 120, 80), "Appoint")) {
+        } else if (map.survivalAppointCells.appointCells == null && GUI.Button(new Rect(Screen.width - 150, 10, 120, 80), "Appoint")) {
             map.cmdAppointCells.Execute();
         }
         {

@@ -81,14 +81,18 @@ public class SurvivalTests
         Assert.DoesNotContain(Gui(p), l => l.Contains("\"Place\"") || l.Contains("\"Appoint\""));
         p.Do("click @MapCell_2_4");
         Assert.Contains("gui button (1184, 10, 120, 80) \"Place\"", Gui(p));
-        p.Do(Button, "wait 0.2");
+        p.Do(Button, Button, "click @MapCell_2_4", "wait 0.08"); // Place, then the same spot and a chosen cell at once
         Assert.Equal(new[] { Color.white, Color.black, Color.black }, new[] { "2_0", "2_2", "2_4" }.Select(c => Mark(p, "MapCell_" + c)));
+        Assert.DoesNotContain(Gui(p), l => l.Contains("\"Appoint\""));
         p.Do("wait 0.25");
         Assert.Equal(new[] { Color.white, Color.white, Color.black }, new[] { "2_0", "2_2", "2_4" }.Select(c => Mark(p, "MapCell_" + c)));
         p.Do("wait 1");
         Assert.Equal(new[] { "(-1.00, 1.00, 2.50) blue", "(-2.00, 1.00, 0.50) blue", "(0.00, 1.00, 0.50) green",
             "(2.00, 1.00, 0.50) green" }, Board(p));
         Assert.Contains("gui button (1184, 10, 120, 80) \"Appoint\"", Gui(p));
+        p.Do(Button, "click @MapCell_3_0");
+        Assert.Equal(Color.black, Mark(p, "MapCell_3_0"));
+        Assert.DoesNotContain(p.lines, l => l.StartsWith("error") || l.StartsWith("exception"));
     }
 
     [Fact]
@@ -98,6 +102,11 @@ public class SurvivalTests
         p.Do("wait 1");
         Assert.Equal(new[] { "(2.00, 1.00, 2.50) red" }, Board(p));
         Assert.Equal(new[] { "gui button (1184, 10, 120, 80) \"Appoint\"", "gui label (797, 213, 100, 100) \"1\"" }, Gui(p));
+        p.Do(Button, "click @MapCell_0_3", "click @MapCell_1_4", "click @MapCell_4_0", Button, "wait 1"); // blue, blue, red: a match
+        Assert.Equal(new[] { "gui button (1184, 10, 120, 80) \"Appoint\"", "gui label (732, 213, 100, 100) \"2\"",
+            "gui label (797, 278, 100, 100) \"2\"", "gui label (537, 472, 100, 100) \"1\"" }, Gui(p));
+        p.Do(Button, "click @MapCell_0_4"); // the removed centre can be chosen again
+        Assert.Contains("gui button (797, 213, 60, 60) \"0\"", Gui(p));
     }
 
     [Fact]
