@@ -318,6 +318,7 @@ class UIDevourEditor:MyUIWidget{
 	private void CreateBattleField(SlotData[,] battleField){
 		BattleFieldZone.GetInstance().CleanBattleFieldZone();
 		BattleFieldZone.GetInstance().CreateBattleField(mapX,mapY,battleField);
+		SelectSlot = null;
 	}
 	
 	private void ChangeSlotType(){
@@ -341,8 +342,10 @@ class UIDevourEditor:MyUIWidget{
 		int col = SelectSlot.slotData.col;
 		
 		// Replacing a slot creates a new object, so the selection is fetched again at the same row
-		// and col before the tables are refreshed.
-		BattleFieldZone.GetInstance().ReplaceWithSpecificSlot(row,col,index);
+		// and col before the tables are refreshed. Selecting a slot turns its own type on, which
+		// keeps the slot and only refreshes the tables.
+		if(index != SelectSlot.slotData.slotType)
+			BattleFieldZone.GetInstance().ReplaceWithSpecificSlot(row,col,index);
 		selectSlot = BattleFieldZone.GetInstance().GetBattleFieldSlot(row,col);
 		ReplaceSlot();
 	}
@@ -435,7 +438,9 @@ class UIDevourEditor:MyUIWidget{
 			return;
 		tableSlotType.gameObject.SetActive(true);
 		// Setting this value to true turns off the other slot-type toggles in group 1, so the
-		// previous selection is cleared.
+		// previous selection is cleared. Turning it off first makes its onChange run even when it
+		// was already on, so the slot's own table is shown.
+		dicSlotType[selectSlot.slotData.slotType].value = false;
 		dicSlotType[selectSlot.slotData.slotType].value = true;
 		
 		Vector3 v = SelectSlot.slotParent.transform.position;

@@ -63,13 +63,25 @@ public class EditorTests
         string[] dirs = { "1_BombType_Up", "2_BombType_Right", "3_BombType_Down", "4_BombType_Left" };
         Assert.Equal(arms.Substring(1), string.Concat(dirs.Select(d => On(p, "TableBombType/" + d) ? 1 : 0)));
         p.Do("press " + E + "TableBombType/1_BombType_Up", "press " + E + "TableBombType/2_BombType_Right");
-        Assert.Equal("*" + (arms[1] == '1' ? 0 : 1) + (arms[2] == '1' ? 0 : 1) + arms.Substring(3), DevourTests.Cell(p, "Zone/Slot_1_2"));
+        arms = "*" + (arms[1] == '1' ? 0 : 1) + (arms[2] == '1' ? 0 : 1) + arms.Substring(3);
+        Assert.Equal(arms, DevourTests.Cell(p, "Zone/Slot_1_2"));
 
         p.Do("slide " + E + "SliderHP 1");
         Assert.Equal("1", Label(p, "SliderHP/HP"));
-        p.Do("slide " + E + "SliderHP 0", "press " + E + "BtnSaveOne", "press " + E + "BtnSaveAll");
+        p.Do("slide " + E + "SliderHP 0");
         Assert.Equal("0", Label(p, "SliderHP/HP"));
+
+        // Selected again after another split bomb, its own arms show; after a blank, it keeps arms and hp.
+        p.Do("click @Zone/Slot_0_0", "press " + E + "TableSlotType/7_SlotType_SplitBomb", "click @Zone/Slot_1_2");
+        Assert.True(Shown(p, E + "TableBombType"));
+        Assert.Equal(arms.Substring(1), string.Concat(dirs.Select(d => On(p, "TableBombType/" + d) ? 1 : 0)));
+        p.Do("click @Zone/Slot_0_1", "click @Zone/Slot_1_2", "press " + E + "BtnSaveOne", "press " + E + "BtnSaveAll");
+        Assert.Equal(arms, DevourTests.Cell(p, "Zone/Slot_1_2"));
         Assert.Contains("{\"slotType\":7,\"row\":1,\"col\":2,\"hp\":0,", p.Find(E + "BtnInput/Input").GetComponent<UIInput>().value);
+
+        // After a resize a tap on the same cell selects the new slot there.
+        p.Do("slide " + E + "SliderCol 0.75", "click @Zone/Slot_1_2");
+        Assert.Contains("line 5 points", p.Printed("Zone").Split('\n')[0]);
     }
 
     [Fact]
