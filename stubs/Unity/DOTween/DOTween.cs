@@ -270,7 +270,7 @@ namespace DG.Tweening
             return t;
         }
 
-        /// <summary>Stops the tween where it is. A null or finished tween is left alone.</summary>
+        /// <summary>Stops the tween where it is; a null tween is left alone.</summary>
         public static void Kill(this Tween t, bool complete)
         {
             if (t != null) t.killed = true;

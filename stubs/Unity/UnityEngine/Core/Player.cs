@@ -22,7 +22,7 @@ namespace UnityEngine
         public static float realtimeSinceStartup { get { return time; } }
     }
 
-    public enum KeyCode { None, Escape }
+    public enum KeyCode { Escape }
 
     /// <summary>Reads the state the host sets on Engine; down and up are the changes since the
     /// previous frame.</summary>
