@@ -34,7 +34,10 @@ public class SurvivalGenerator {
 	public void GenerateRandomCells(int _amount)
 	{
 		queueAmount += _amount;
-		GenerateCellAction();
+		// A chain still running takes the new requests after its match check, so only an idle
+		// generator starts one.
+		if(queueAmount == _amount)
+			GenerateCellAction();
 	}
 	
 	private void GenerateCellAction()

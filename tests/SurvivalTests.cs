@@ -59,6 +59,9 @@ public class SurvivalTests
         p.Do("drag 300 200 300 600", "drag 600 700 900 700", "wait 1.5"); // left of the columns, above the rows
         Assert.Equal(2, Board(p).Count);
         Assert.Equal(5, Cells(p).Count(c => c.Contains(", 0.00, 4.00)")));
+        p.Do("drag @MapCell_0_0 @MapCell_0_3", "drag @MapCell_0_3 @MapCell_0_0", "wait 2"); // the second while the first's cell comes in
+        Assert.Equal(4, Board(p).Count);
+        Assert.Equal(9, Cells(p).Count);
     }
 
     [Fact]
