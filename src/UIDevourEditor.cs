@@ -417,8 +417,11 @@ class UIDevourEditor:MyUIWidget{
 			dicPropType[selectSlot.slotData.propType].Set(true);
 		} else if(selectSlot.slotData.slotType == (int)SlotType.SplitBomb){
 			tableBombType.gameObject.SetActive(true);
-			for(int i=0;i<selectSlot.slotData.splitPiece.Count;i++){
-				if(selectSlot.slotData.splitPiece[i] == 1){
+			// Each Set runs ChangeSlotPieces, which writes every toggle into the slot's list, so the
+			// arms are read from a copy taken before the first toggle changes.
+			List<int> pieces = new List<int>(selectSlot.slotData.splitPiece);
+			for(int i=0;i<pieces.Count;i++){
+				if(pieces[i] == 1){
 					dicBombType[i+1].Set(true);
 				}else{
 					dicBombType[i+1].Set(false);

@@ -19,8 +19,7 @@ public class UIToggle : MonoBehaviour
         set { Set(value); }
     }
 
-    /// <summary>Changes the value and runs onChange (not when set from another toggle's onChange),
-    /// after switching the rest of the group off.</summary>
+    /// <summary>Changes the value and runs onChange, after switching the rest of the group off.</summary>
     public void Set(bool state)
     {
         if (state == value) return;
@@ -35,9 +34,6 @@ public class UIToggle : MonoBehaviour
             }
         }
         isActive = state;
-        // A toggle set from inside another toggle's onChange runs no onChange of its own: the
-        // editor sets its tables' toggles from a slot-type toggle's onChange and relies on it.
-        if (current != null) return;
         UIToggle previous = current;
         current = this;
         EventDelegate.Execute(onChange);
