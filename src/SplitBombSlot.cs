@@ -8,8 +8,10 @@ public class SplitBombSlot : BattleFieldSlot
 	private GameObject triangle;
 	public SplitBombSlot (SlotData _slotData) : base(_slotData)
 	{
-		// Needs bombPieces, which GenSlotElement fills; the data list is kept even when it fails
-		// the length check.
+		// Needs bombPieces, which GenSlotElement fills. The slot keeps its own copy of the arms, so
+		// turning or editing them changes no level it was loaded from; a list too short for four
+		// arms gives four closed ones, as it shows none.
+		_slotData.splitPiece = (_slotData.splitPiece == null || _slotData.splitPiece.Count < 4) ? new List<int>{0,0,0,0} : new List<int>(_slotData.splitPiece);
 		SetCrossBombData(_slotData.splitPiece);
 	}
 

@@ -243,11 +243,11 @@ class UIDevourEditor:MyUIWidget{
 		data.allSlots = new List<SlotData>();
 		data.mapX = BattleFieldZone.GetInstance().battleFieldZone.GetLength(1);
 		data.mapY = BattleFieldZone.GetInstance().battleFieldZone.GetLength(0);
-		// Slots are stored row by row, left to right. Saving keeps slotData as it is and makes no
-		// copy here.
+		// Slots are stored row by row, left to right, each as a copy, so edits made after saving
+		// leave the saved level as it was.
 		for(int i=0;i<BattleFieldZone.GetInstance().battleFieldZone.GetLength(0);i++){
 			for(int j=0;j<BattleFieldZone.GetInstance().battleFieldZone.GetLength(1);j++){
-				data.allSlots.Add(BattleFieldZone.GetInstance().battleFieldZone[i,j].slotData);
+				data.allSlots.Add(JsonMapper.ToObject<SlotData>(JsonMapper.ToJson(BattleFieldZone.GetInstance().battleFieldZone[i,j].slotData)));
 			}
 		}
 

@@ -12,7 +12,7 @@ public class DevourTests
 
     /// <summary>Saves one level as the editor's Save all does, restarts and presses Battle0. A letter a
     /// cell: . blank, # barrier, O origin bomb, F fatal bomb, P prop (hp 3), 1-6 a pipe of that
-    /// type, S a split bomb with its right and left arms.</summary>
+    /// type, S a split bomb with its right and left arms, s one saved with no arms list.</summary>
     internal static Play Battle(params string[] rows)
     {
         var level = new BattleFieldData { mapX = rows[0].Length, mapY = rows.Length };
@@ -22,7 +22,7 @@ public class DevourTests
             {
                 char ch = rows[r][c];
                 // SlotType's order: None, OriginBomb, FatalBomb, Blank, Barrier, Pipe, PropBomb, SplitBomb.
-                var d = new SlotData { row = r, col = c, hp = 1, slotType = " OF.#5PS".IndexOf(char.IsDigit(ch) ? '5' : ch) };
+                var d = new SlotData { row = r, col = c, hp = 1, slotType = " OF.#5PS".IndexOf(char.IsDigit(ch) ? '5' : char.ToUpper(ch)) };
                 if (ch == 'O') d.bombType = 1;
                 if (ch == 'P') { d.propType = 1; d.hp = 3; }
                 if (char.IsDigit(ch)) d.pipeType = ch - '0';
@@ -108,6 +108,11 @@ public class DevourTests
         Assert.Equal(new[] { "3 F # *1000", ". . 4 #", "# # . ." }, Board(p, 3, 4));
         Assert.Equal(new[] { new Vector3(-1.875f, 0, 0), new Vector3(-0.625f, 0, 0), new Vector3(0.625f, -1.25f, 0), new Vector3(1.875f, -1.25f, 0) }, Explosions());
         Assert.False(PieceLeft(p));
+
+        p = Battle("Os");
+        p.Do("click @Zone/Slot_0_0", "hold @Zone/Slot_0_0 1", "wait 1");
+        Assert.Equal(new[] { ". ." }, Board(p, 1, 2));
+        Assert.DoesNotContain(p.lines, l => l.StartsWith("exception"));
     }
 
     [Fact]

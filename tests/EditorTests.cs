@@ -31,10 +31,13 @@ public class EditorTests
         Assert.Equal(new[] { ". . . . . .", ". . . . . ." }, DevourTests.Board(p, 2, 6));
         Assert.Null(p.Find("Zone/Slot_2_0"));
 
-        p.Do("press " + E + "BtnSaveOne", "press " + E + "BtnSaveAll");
+        p.Do("click @Zone/Slot_0_0", "press " + E + "TableSlotType/7_SlotType_SplitBomb", "press " + E + "BtnSaveOne", "press " + E + "BtnSaveAll");
+        string arms = DevourTests.Cell(p, "Zone/Slot_0_0"), saved = PlayerPrefs.GetString("BattleFieldDatas");
         p = new Play("devour", p.dataPath);
-        Assert.Equal(new[] { ". . . . . .", ". . . . . ." }, DevourTests.Board(p, 2, 6));
+        Assert.Equal(new[] { arms + " . . . . .", ". . . . . ." }, DevourTests.Board(p, 2, 6));
         Assert.Null(p.Find("Zone/Slot_2_0"));
+        p.Do("click @Zone/Slot_0_0", "press " + E + "TableBombType/1_BombType_Up", "press " + E + "BtnSaveAll"); // the shown level is not the saved one
+        Assert.Equal(saved, PlayerPrefs.GetString("BattleFieldDatas"));
     }
 
     [Fact]
@@ -90,11 +93,12 @@ public class EditorTests
         var p = new Play("devour");
         p.Do("press " + E + "BtnSaveOne");
         Assert.Equal(new[] { "gui button (140, 10, 120, 120) \"Battle0\"" }, Buttons(p));
+        p.Do("click @Zone/Slot_0_0", "slide " + E + "SliderHP 1", "slide " + E + "SliderHP 0"); // an edit after saving leaves the saved level
         p.Do("slide " + E + "SliderCol 0.25", "press " + E + "BtnSaveOne");
         Assert.False(Shown(p, E + "BtnInput"));
         p.Do("press " + E + "BtnSaveAll");
         string json = PlayerPrefs.GetString("BattleFieldDatas");
-        Assert.StartsWith("[{\"mapX\":4,\"mapY\":3,\"allSlots\":[{\"slotType\":3,\"row\":0,\"col\":0,", json);
+        Assert.StartsWith("[{\"mapX\":4,\"mapY\":3,\"allSlots\":[{\"slotType\":3,\"row\":0,\"col\":0,\"hp\":1,", json);
         Assert.Contains("},{\"mapX\":2,\"mapY\":3,", json);
         Assert.True(Shown(p, E + "BtnInput"));
         Assert.Equal(json, p.Find(E + "BtnInput/Input").GetComponent<UIInput>().value);
