@@ -83,6 +83,12 @@ public class AstarAI : MonoBehaviour {
 		}
 	}
 	
+	void OnEnable () {
+		// Start subscribes on the first enable; each later one takes back what OnDisable removed.
+		if(seeker != null)
+			seeker.pathCallback += OnPathComplete;
+	}
+	
 	void OnDisable () {
 		seeker.pathCallback -= OnPathComplete;
 	}

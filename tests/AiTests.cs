@@ -159,6 +159,9 @@ public class AiTests
         p.Do("seed 1");
         Vector3 start = At(p, "Agent");
         Vector3[] ends = { At(p, "AgentGoals/EndA"), At(p, "AgentGoals/EndB"), At(p, "AgentGoals/EndC") };
+        AstarAI agent = p.Find("Agent").GetComponent<AstarAI>();
+        agent.enabled = false;
+        agent.enabled = true;   // switched off and on again, it still takes its new paths
         Until(p, s => s.Contains("End of Path Reached"), 15);
         Vector3 arrived = At(p, "Agent");
         Vector3 reached = ends.Single(e => Vector3.Distance(e, arrived) < 3.1f);
