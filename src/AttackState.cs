@@ -41,7 +41,7 @@ public class AttackState : FSMState
         npc.rotation = Quaternion.Slerp(npc.rotation, targetRotation, Time.deltaTime * curRotSpeed);
 
         CharacterController controller = npc.GetComponent<CharacterController>();
-        controller.SimpleMove(npc.gameObject.transform.forward * Time.deltaTime * curSpeed);
+        controller.SimpleMove(npc.gameObject.transform.forward * Time.fixedDeltaTime * curSpeed);
 
         npc.GetComponent<AIController>().ShootBullet();
     }

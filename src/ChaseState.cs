@@ -38,6 +38,6 @@ public class ChaseState : FSMState
         npc.rotation = Quaternion.Slerp(npc.rotation, targetRotation, Time.deltaTime * curRotSpeed);
 
         CharacterController controller = npc.GetComponent<CharacterController>();
-        controller.SimpleMove(npc.gameObject.transform.forward * Time.deltaTime * curSpeed);
+        controller.SimpleMove(npc.gameObject.transform.forward * Time.fixedDeltaTime * curSpeed);
     }
 }

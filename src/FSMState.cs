@@ -17,6 +17,7 @@ public abstract class FSMState
     protected int curPoint = -1;
 
     protected float curRotSpeed;
+    // Per fixed step, as AstarAI's speed: SimpleMove applies the frame time itself.
     protected float curSpeed;
 
     protected float chaseDistance = 15.0f;
