@@ -32,7 +32,7 @@ public class Devour : MonoBehaviour
         EasyTouch.On_LongTap += On_DoubleTap;
     }
 
-    void OnDestroy()
+    void OnDisable()
     {
         EasyTouch.On_SwipeStart -= On_SwipeStart;
         EasyTouch.On_Swipe -= On_Swipe;

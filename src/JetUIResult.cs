@@ -141,6 +141,7 @@ public class JetUIResult : MonoBehaviour
 		t.ReadPixels(new Rect(capx, capy, capwidth, capheight), 0, 0, false);
 		t.Apply();
 		byte[] byt = t.EncodeToPNG();
+		Destroy(t);
 
 		// Each share overwrites the same file, and Capture runs after the write has finished.
 		File.WriteAllBytes(Application.persistentDataPath + "/Shot4Share.png", byt);

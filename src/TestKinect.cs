@@ -136,6 +136,8 @@ public class TestKinect : MonoBehaviour
             {
                 return;
             }
+            // A stay tween still running would overwrite the poses set below.
+            obj.transform.DOKill();
 
             //可视范围外 返回
             float disX = originPos.x - TestKinect.instance.target.transform.localPosition.x;

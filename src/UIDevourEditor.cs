@@ -475,7 +475,7 @@ class UIDevourEditor:MyUIWidget{
 
 	private void OnSimpleTap(Gesture gesture){
 		// A tap over UI is ignored, so pressing a button does not also change the selected slot.
-		if (EasyTouch.IsFingerOverUIElement(1))
+		if (EasyTouch.IsFingerOverUIElement(gesture.fingerIndex))
 			return;
 		
 		Vector3 point = gesture.GetTouchToWorldPoint(1f);
