@@ -1,4 +1,4 @@
-// The enemy AI (issue 12) and the steering vehicles and A* agent (issue 13) through the ai scene.
+// The enemy AI and the steering vehicles and A* agent through the ai scene.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -36,7 +36,7 @@ public class AiTests
         return cars.Sum(a => cars.Sum(b => Vector3.Distance(At(p, a), At(p, b))));
     }
 
-    // ---- issue 12 ----
+    // ---- enemy AI ----
 
     [Fact]
     public void EnemyPatrolsChasesAttacksAndPatrolsAgain()
@@ -121,7 +121,7 @@ public class AiTests
         }
     }
 
-    // ---- issue 13 ----
+    // ---- steering vehicles and A* agent ----
 
     [Fact]
     public void SeekArrivesFleeRunsWithinFearPursuitAndEvadeLookAhead()

@@ -1,4 +1,4 @@
-// The Devour board (issue 8) through the devour scene: a level saved as the editor saves it, entered
+// The Devour board through the devour scene: a level saved as the editor saves it, entered
 // by its level button, played by taps, long taps, swipes and the HUD.
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// The Devour level editor, level select and the way to the battlefield and back (issue 9), through
+// The Devour level editor, level select and the way to the battlefield and back, through
 // the devour scene.
 using System.Linq;
 using UnityEngine;

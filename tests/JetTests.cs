@@ -1,4 +1,4 @@
-// The car game (issue 7) played through the example's jet scene: one test per job, then its rules.
+// The car game played through the example's jet scene: one test per job, then its rules.
 using System;
 using System.Diagnostics;
 using System.IO;

@@ -1,4 +1,4 @@
-// The TestKinect tile wall (issue 11) played through the example's kinect scene.
+// The TestKinect tile wall played through the example's kinect scene.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// The Survival board (issue 10) played through the example's survival scene.
+// The Survival board played through the example's survival scene.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;

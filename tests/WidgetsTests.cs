@@ -1,4 +1,4 @@
-// The NGUI widget layer (issue 14) through the widgets scene: message box, tip, loading dialog, mask, texts.
+// The NGUI widget layer through the widgets scene: message box, tip, loading dialog, mask, texts.
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
