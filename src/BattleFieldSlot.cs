@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// One cell of the board: its data and the objects that show it. A plain BattleFieldSlot is the
-/// blank cell (slot type 3). slotParent holds everything the slot shows; GenSlotElement, which the
+/// blank cell (SlotType.Blank). slotParent holds everything the slot shows; GenSlotElement, which the
 /// constructor calls, makes its symbol, so a subclass's constructor body already finds it built.
 /// </summary>
 public class BattleFieldSlot {

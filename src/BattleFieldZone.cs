@@ -86,10 +86,10 @@ public class BattleFieldZone {
 	}
 	
 	/// <summary>
-	/// The default 3 is cast to SlotType; the old slot is destroyed before the new one takes its
+	/// The default is a blank slot; the old slot is destroyed before the new one takes its
 	/// cell.
 	/// </summary>
-	public void ReplaceWithSpecificSlot(int _row, int _col, int _slotType =3)
+	public void ReplaceWithSpecificSlot(int _row, int _col, int _slotType =(int)SlotType.Blank)
 	{
 		SlotData data = BattleFieldSlotFactory.CreateSlotData(_row, _col, (SlotType)_slotType);
 		

@@ -24,14 +24,14 @@ public class BombSlotBase : BattleFieldSlot {
 	}
 	
 	/// <summary>
-	/// Explodes the slot and leaves a blank (slot type 3) in its cell. _attackData may be null (a
+	/// Explodes the slot and leaves a blank slot in its cell. _attackData may be null (a
 	/// long tap).
 	/// </summary>
 	public virtual void Bomb(AttackData _attackData)
 	{
 		Devour.instance.PlayExplosionEffect(slotParent.transform.position);
 		
-		BattleFieldZone.GetInstance().ReplaceWithSpecificSlot(slotData.row, slotData.col, 3);
+		BattleFieldZone.GetInstance().ReplaceWithSpecificSlot(slotData.row, slotData.col, (int)SlotType.Blank);
 		
 		PlayBombAnimation();
 	}

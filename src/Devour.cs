@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Scene-wide manager, reachable through Devour.instance. It loads the selected level, fills cells
-/// with slotType 3 with random slots, turns EasyTouch gestures into board moves and taps, and moves
+/// that are blank with random slots, turns EasyTouch gestures into board moves and taps, and moves
 /// bomb pieces from cell to cell.
 /// </summary>
 public class Devour : MonoBehaviour
@@ -98,7 +98,7 @@ public class Devour : MonoBehaviour
     }
 
     /// <summary>
-    /// Every cell whose slotType is 3 is replaced by a slot of a randomly rolled type. Cells of any
+    /// Every blank cell is replaced by a slot of a randomly rolled type. Cells of any
     /// other type are left as they are.
     /// </summary>
     private void GenOtherSlots()
@@ -108,7 +108,7 @@ public class Devour : MonoBehaviour
             for (int col = 0; col < mapX; col++)
             {
                 SlotData _tempData = BattleFieldZone.GetInstance().GetBattleFieldSlot(row, col).slotData;
-                if (_tempData.slotType == 3)
+                if (_tempData.slotType == (int)SlotType.Blank)
                 {
                     SlotType randomType = RandomSlotType(Random.Range(0, 100));
                     SlotData _slotData = BattleFieldSlotFactory.CreateSlotData(_tempData.row, _tempData.col, randomType);
@@ -140,13 +140,13 @@ public class Devour : MonoBehaviour
         {
             for (int col = 0; col < mapX; col++)
             {
-                if (BattleFieldZone.GetInstance().battleFieldZone[row, col].slotData.slotType == 3)
+                if (BattleFieldZone.GetInstance().battleFieldZone[row, col].slotData.slotType == (int)SlotType.Blank)
                 {
                     slotDataList.Add(BattleFieldZone.GetInstance().battleFieldZone[row, col].slotData);
                 }
             }
         }
-        // When no cell has slotType 3, the pending next slot is kept and not consumed.
+        // When no cell is blank, the pending next slot is kept and not consumed.
         if (slotDataList.Count <= 0)
         {
             return;
@@ -163,7 +163,7 @@ public class Devour : MonoBehaviour
     }
 
     /// <summary>
-    /// Uses the same random pick of a slotType 3 cell as ReplaceNextSlot, but always places a new
+    /// Uses the same random pick of a blank cell as ReplaceNextSlot, but always places a new
     /// OriginBomb. It does nothing when no such cell exists.
     /// </summary>
     public void GenOriginBombSlot()
@@ -173,7 +173,7 @@ public class Devour : MonoBehaviour
         {
             for (int col = 0; col < mapX; col++)
             {
-                if (BattleFieldZone.GetInstance().battleFieldZone[row, col].slotData.slotType == 3)
+                if (BattleFieldZone.GetInstance().battleFieldZone[row, col].slotData.slotType == (int)SlotType.Blank)
                 {
                     slotDataList.Add(BattleFieldZone.GetInstance().battleFieldZone[row, col].slotData);
                 }

@@ -14,9 +14,9 @@ public class PipeSlot : BattleFieldSlot {
 	public void RotateDir(){
 		PipeType min = PipeType.None;
 		PipeType max = PipeType.None;
-		// Types 5 and 6 (straight pipes) only cycle between each other; every other type cycles 1
-		// to 4, e.g. 4 → 1.
-		if(slotData.pipeType == 5 || slotData.pipeType == 6){
+		// The straight pipes only cycle between each other; every other type cycles PipeUpLeft to
+		// PipeDownLeft, e.g. PipeDownLeft → PipeUpLeft.
+		if(slotData.pipeType == (int)PipeType.PipeHorizon || slotData.pipeType == (int)PipeType.PipeVertical){
 			min = PipeType.PipeHorizon;
 			max = PipeType.PipeVertical;
 		}else{
@@ -64,7 +64,7 @@ public class PipeSlot : BattleFieldSlot {
 		GameObject symbolClone = null;
 		GameObject sourceSymbol = null;
 		//直管
-		if(_pipeType == 5 || _pipeType == 6){
+		if(_pipeType == (int)PipeType.PipeHorizon || _pipeType == (int)PipeType.PipeVertical){
 			sourceSymbol = LevelDataManager.GetInstance().straightPipe;
 		}else{//彎管
 			sourceSymbol = LevelDataManager.GetInstance().bendPipe;
@@ -83,17 +83,17 @@ public class PipeSlot : BattleFieldSlot {
 	private void SetSymbolRotation(){
 		// Bend types turn 0, 90, 180 or -90 degrees about Z; the straight pipe turns 0 for
 		// horizontal and 90 for vertical.
-		if(slotData.pipeType == 2){ //right
+		if(slotData.pipeType == (int)PipeType.PipeUpRight){
 			slotSymbol.transform.localEulerAngles = new Vector3(0,0,0);
-		}else if(slotData.pipeType == 4){ //left
+		}else if(slotData.pipeType == (int)PipeType.PipeDownLeft){
 			slotSymbol.transform.localEulerAngles = new Vector3(0,0,180);
-		}else if(slotData.pipeType == 1){ //up
+		}else if(slotData.pipeType == (int)PipeType.PipeUpLeft){
 			slotSymbol.transform.localEulerAngles = new Vector3(0,0,90);
-		}else if(slotData.pipeType == 3){ //down
+		}else if(slotData.pipeType == (int)PipeType.PipeDownRight){
 			slotSymbol.transform.localEulerAngles = new Vector3(0,0,-90);
-		}else if(slotData.pipeType == 5){ //水平
+		}else if(slotData.pipeType == (int)PipeType.PipeHorizon){
 			slotSymbol.transform.localEulerAngles = new Vector3(0,0,0);
-		}else if(slotData.pipeType == 6){ //垂直
+		}else if(slotData.pipeType == (int)PipeType.PipeVertical){
 			slotSymbol.transform.localEulerAngles = new Vector3(0,0,90);
 		}
 	}

@@ -19,9 +19,9 @@ public class PropSlot : BattleFieldSlot {
 		
 		Devour.instance.PlayExplosionEffect(slotParent.transform.position);
 		
-		// The cell is replaced with slot type 3 while this slot's object still plays its punch
+		// The cell is replaced with a blank while this slot's object still plays its punch
 		// before being destroyed.
-		BattleFieldZone.GetInstance().ReplaceWithSpecificSlot(slotData.row, slotData.col ,3);
+		BattleFieldZone.GetInstance().ReplaceWithSpecificSlot(slotData.row, slotData.col ,(int)SlotType.Blank);
 		
 		PlayBombAnimation();
 	}

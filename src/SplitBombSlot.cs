@@ -62,7 +62,7 @@ public class SplitBombSlot : BattleFieldSlot
 		}
 
 		Devour.instance.PlayExplosionEffect(slotParent.transform.position);
-		BattleFieldZone.GetInstance().ReplaceWithSpecificSlot(slotData.row, slotData.col ,3);
+		BattleFieldZone.GetInstance().ReplaceWithSpecificSlot(slotData.row, slotData.col ,(int)SlotType.Blank);
 		
 		PlayBombAnimation();
 	}
