@@ -125,8 +125,8 @@ public class Devour : MonoBehaviour
     /// </summary>
     void GenNextSlot()
     {
-        int _random = (int)(RandomSlotType(Random.Range(0, 100)));
-        SlotData _slotData = BattleFieldSlotFactory.CreateSlotData(-1, -1, (SlotType)_random);
+        SlotType randomType = RandomSlotType(Random.Range(0, 100));
+        SlotData _slotData = BattleFieldSlotFactory.CreateSlotData(-1, -1, randomType);
         nextSlot = BattleFieldSlotFactory.CreateSlot(_slotData);
         nextSlot.BindToNextSlotParent(BattleFieldZone.GetInstance().nextSlotParent.transform);
     }
@@ -363,12 +363,12 @@ public class Devour : MonoBehaviour
         {
             _attackData.HandleProp((PropType)targetSlot.slotData.propType);
             // Damage is added after HandleProp has run, and before the prop explodes.
-            _attackData.damage += (targetSlot as PropSlot).slotData.damage;
+            _attackData.damage += targetSlot.slotData.damage;
             (targetSlot as PropSlot).Bomb(_attackData);
         }
         else if (targetSlot is PipeSlot)
         {
-            bool canPass = _attackData.HandlePipe((PipeType)(targetSlot as PipeSlot).slotData.pipeType);
+            bool canPass = _attackData.HandlePipe((PipeType)targetSlot.slotData.pipeType);
             //1.2- if pipe cannot pass, end it
             if (!canPass)
             {

@@ -159,13 +159,13 @@ abstract class MyUIWidget {
             return null;
         }
         if (null != parentObj) {
-            Transform trans = child.GetComponent<Transform>() as Transform;
+            Transform trans = child.GetComponent<Transform>();
             Vector3 localPos = trans.localPosition;
             Quaternion localRot = trans.localRotation;
             Vector3 localScale = trans.localScale;
             // Setting Transform.parent keeps the world pose, so the prefab's local values are
             // saved and restored.
-            trans.parent = parentObj.GetComponent<Transform>() as Transform;
+            trans.parent = parentObj.GetComponent<Transform>();
             trans.localPosition = localPos;
             trans.localRotation = localRot;
             trans.localScale = localScale;

@@ -37,10 +37,9 @@ public class OriginBombSlot : BombSlotBase
 		// A bomb facing off the board edge launches nothing but still runs the base Bomb, e.g. Up
 		// on row 0.
 		if(canAttack){
-			GameObject clone = null;
 			// bombDirSymbol is indexed by (int)bombType - 1, so the direction values run Up=1 to
 			// Left=4 in list order; a value of 0 would index -1.
-			clone = (GameObject)Instantiate(bombDirSymbol[(int)bombType -1], bombDirSymbol[(int)bombType -1].transform.position, bombDirSymbol[(int)bombType -1].transform.rotation);
+			GameObject clone = (GameObject)Instantiate(bombDirSymbol[(int)bombType -1], bombDirSymbol[(int)bombType -1].transform.position, bombDirSymbol[(int)bombType -1].transform.rotation);
 			clone.transform.parent = BattleFieldZone.GetInstance().zone.transform;
 
 			AttackData temp = new AttackData(clone);

@@ -13,7 +13,7 @@ public class PropSlot : BattleFieldSlot {
 		float amount = 0;
 		if(maxHP != slotData.hp){
 			//計算Amount
-			amount = (float)(maxHP - slotData.hp) / (float)maxHP * 0.5f;
+			amount = (float)(maxHP - slotData.hp) / maxHP * 0.5f;
 		}
 		slotSymbol.transform.GetComponent<Renderer>().material.SetFloat("_Amount", amount);
 		

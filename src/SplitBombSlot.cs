@@ -44,10 +44,9 @@ public class SplitBombSlot : BattleFieldSlot
 				break;
 			}
 			if(canGen){
-				GameObject clone = null;
 				// Clones the arm at its current world pose, so the launched piece starts where the
 				// arm is drawn.
-				clone = (GameObject)Instantiate(bombPieces[i], bombPieces[i].transform.position, bombPieces[i].transform.rotation);
+				GameObject clone = (GameObject)Instantiate(bombPieces[i], bombPieces[i].transform.position, bombPieces[i].transform.rotation);
 				clone.transform.parent = BattleFieldZone.GetInstance().zone.transform;
 				
 				AttackData temp = new AttackData(clone);

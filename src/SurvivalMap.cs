@@ -212,7 +212,7 @@ public class SurvivalMap {
             Debug.LogError("Invalid cell");
             return ;
         }
-        SurvivalCell cell = generator.Pop() as SurvivalCell;
+        SurvivalCell cell = generator.Pop();
         if (cell != null) {
             cell.row = _selectedCell.row;
             cell.col = _selectedCell.col;

@@ -356,7 +356,7 @@ class UIDevourEditor:MyUIWidget{
 		if(SelectSlot as SplitBombSlot == null)
 			return;
 
-		List<int> pieces = (SelectSlot as SplitBombSlot).slotData.splitPiece;
+		List<int> pieces = SelectSlot.slotData.splitPiece;
 		foreach(var one in dicBombType){
 			// Bomb keys 1 to 4 map to piece indices 0 to 3. This assumes splitPiece already holds
 			// at least four entries.

@@ -91,7 +91,6 @@ class UIManager{
 			MyUIWidget ui = iter.Value;
 			// The next node is read before Refresh runs, so that step does not depend on the
 			// current node.
-			LinkedListNode<MyUIWidget> pTemp = iter;
 			iter = iter.Next;
 			ui.Refresh();
 		}
@@ -186,7 +185,6 @@ class UIManager{
 			return null;
 		T newWidget = new T();
 		if(!newWidget.Init(parent,_type)){
-			newWidget = null;
 			return null;
 		}
 		widgets.AddLast(newWidget);
