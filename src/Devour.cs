@@ -28,8 +28,7 @@ public class Devour : MonoBehaviour
         EasyTouch.On_Swipe += On_Swipe;
         EasyTouch.On_SwipeEnd += On_SwipeEnd;
         EasyTouch.On_SimpleTap += On_Tap;
-        // A long tap, not a double tap, is what reaches On_DoubleTap.
-        EasyTouch.On_LongTap += On_DoubleTap;
+        EasyTouch.On_LongTap += On_LongTap;
     }
 
     void OnDisable()
@@ -38,7 +37,7 @@ public class Devour : MonoBehaviour
         EasyTouch.On_Swipe -= On_Swipe;
         EasyTouch.On_SwipeEnd -= On_SwipeEnd;
         EasyTouch.On_SimpleTap -= On_Tap;
-        EasyTouch.On_LongTap -= On_DoubleTap;
+        EasyTouch.On_LongTap -= On_LongTap;
     }
 
     /// <summary>
@@ -505,7 +504,7 @@ public class Devour : MonoBehaviour
         }
     }
 
-    void On_DoubleTap(Gesture gesture)
+    void On_LongTap(Gesture gesture)
     {
         Vector3 _targetPosition = gesture.GetTouchToWorldPoint(1);
         _targetPosition.z = 0;
