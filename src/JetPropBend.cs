@@ -19,8 +19,8 @@ public class JetPropBend : JetProp
 		go.transform.parent = propCell.obj.transform;
 		go.transform.localPosition = Vector3.zero;
 		
-		bool left = Random.Range(0, 2) == 0;
-		if(left)
+		bool up = Random.Range(0, 2) == 0;
+		if(up)
 		{
 			propDir[0] = 1;
 		}
@@ -29,8 +29,8 @@ public class JetPropBend : JetProp
 			propDir[1] = 1;
 		}
 		
-		bool right = Random.Range(0, 2) == 0;
-		if(right)
+		bool left = Random.Range(0, 2) == 0;
+		if(left)
 		{
 			propDir[2] = 1;
 		}
