@@ -25,9 +25,9 @@ public class SightSensor : Sensor {
         Vector3 start = this.transform.position +this.transform.forward * viewDistance;
         // Converts degrees to radians: 45 gives about 0.785. The edges are drawn at ±fieldOfView,
         // matching the half-angle test in SightTrigger.
-        float radius = (fieldOfView * 3.14f)/180.0f;
-        Vector3 left = this.transform.TransformPoint(new Vector3(viewDistance * Mathf.Sin(radius),0, viewDistance* Mathf.Cos(radius)));
-        Vector3 right = this.transform.TransformPoint(new Vector3(-viewDistance * Mathf.Sin(radius),0, viewDistance* Mathf.Cos(radius)));
+        float radian = (fieldOfView * 3.14f)/180.0f;
+        Vector3 left = this.transform.TransformPoint(new Vector3(viewDistance * Mathf.Sin(radian),0, viewDistance* Mathf.Cos(radian)));
+        Vector3 right = this.transform.TransformPoint(new Vector3(-viewDistance * Mathf.Sin(radian),0, viewDistance* Mathf.Cos(radian)));
         Debug.DrawLine(this.transform.position + new Vector3(0,1,0), start, Color.green);
         Debug.DrawLine(this.transform.position + new Vector3(0,1,0), left, Color.green);
         Debug.DrawLine(this.transform.position + new Vector3(0,1,0), right, Color.green);

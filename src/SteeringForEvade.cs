@@ -21,11 +21,11 @@ public class SteeringForEvade : Steering {
 	{
 		Vector3 toEvader = target.transform.position - transform.position;
 
-		float relativeHeading = target.GetComponent<Vehicle>().velocity.magnitude;
+		float targetSpeed = target.GetComponent<Vehicle>().velocity.magnitude;
 		
 		// Lookahead is distance over combined speeds; e.g. 10 units apart with speeds 4 and 6
 		// gives 1 second.
-		float lookAheadTime = toEvader.magnitude / (maxSpeed + relativeHeading );
+		float lookAheadTime = toEvader.magnitude / (maxSpeed + targetSpeed );
 		
 		desiredVelocity = (transform.position - (target.transform.position + target.GetComponent<Vehicle>().velocity * lookAheadTime)).normalized * maxSpeed;
 		

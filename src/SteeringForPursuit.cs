@@ -31,10 +31,10 @@ public class SteeringForPursuit : Steering {
 			return desiredVelocity - m_vehicle.velocity;
 		}
 
-		float relativeHeading = target.GetComponent<Vehicle>().velocity.magnitude;
+		float targetSpeed = target.GetComponent<Vehicle>().velocity.magnitude;
 
 		// Same lookahead as evade: distance divided by the combined speeds.
-		float lookAheadTime = toTarget.magnitude / (maxSpeed + relativeHeading );
+		float lookAheadTime = toTarget.magnitude / (maxSpeed + targetSpeed );
 		
 		desiredVelocity = (target.transform.position + target.GetComponent<Vehicle>().velocity * lookAheadTime - transform.position).normalized * maxSpeed;
 		
