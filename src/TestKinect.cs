@@ -128,7 +128,7 @@ public class TestKinect : MonoBehaviour
         public void Update(int _dir)
         {
             // Horizontal reach of 15 cells and vertical reach of 3, both scaled by cellSize.
-            float _3xRadius = TestKinect.cellSize * 15;
+            float _15Radius = TestKinect.cellSize * 15;
             float _3Radius = TestKinect.cellSize * 3;
 
             //当它上下超出3个单元格不动
@@ -141,7 +141,7 @@ public class TestKinect : MonoBehaviour
 
             //可视范围外 返回
             float disX = originPos.x - TestKinect.instance.target.transform.localPosition.x;
-            if (Mathf.Abs(disX) > _3xRadius)
+            if (Mathf.Abs(disX) > _15Radius)
             {
                 // Slerp clamps t to 1, so this snaps straight to originPos.
                 obj.transform.localPosition = Vector3.Slerp(obj.transform.localPosition, originPos, 2);
@@ -160,7 +160,7 @@ public class TestKinect : MonoBehaviour
                 if (originPos.x <= TestKinect.instance.target.transform.localPosition.x)
                 {
                     curve = TestKinect.instance.curve;
-                    evaluateRadius = _3xRadius;
+                    evaluateRadius = _15Radius;
                 }
                 else
                 {
@@ -179,7 +179,7 @@ public class TestKinect : MonoBehaviour
                 else
                 {
                     curve = TestKinect.instance.curve;
-                    evaluateRadius = _3xRadius;
+                    evaluateRadius = _15Radius;
                 }
             }
 
