@@ -11,9 +11,9 @@ class UIMask : MyUIWidget
 	/// dialog itself; the _depth argument is never read.
 	/// </summary>
 	public void ShowWithDepth(int _depth, EventDelegate.Callback _callBack){
-		MyUIWidget diglayer = UIManager.GetInstance().PeekDialogLayer();
-		if(diglayer != null){
-			mDepth = diglayer.uiObj.GetComponent<UIPanel>().depth - 1;
+		MyUIWidget dialogLayer = UIManager.GetInstance().PeekDialogLayer();
+		if(dialogLayer != null){
+			mDepth = dialogLayer.uiObj.GetComponent<UIPanel>().depth - 1;
 		}
 		else{
 			mDepth = UI_LAYER_DIALOG - 1;

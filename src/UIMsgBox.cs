@@ -27,13 +27,13 @@ class UIMsgBox : MyUIWidget {
 	}
 	
 	public void ShowWithAction(string _msg, MyDelegateFun _fun){
-		MsgStruct mMsgStruct = new MsgStruct();
-		// This local list shadows the field; ShowWithStruct will insert the cancel entry into it.
-		List<MsgStruct> mMsgStructList = new List<MsgStruct>();
-		mMsgStruct.btnStr = UIManager.GetInstance().myText.GetText("btn_confirm");
-		mMsgStruct.mCallBack = _fun;
-		mMsgStructList.Add(mMsgStruct);
-		ShowWithStruct(_msg, mMsgStructList);
+		MsgStruct msgStruct = new MsgStruct();
+		// ShowWithStruct will insert the cancel entry into this list.
+		List<MsgStruct> msgStructList = new List<MsgStruct>();
+		msgStruct.btnStr = UIManager.GetInstance().myText.GetText("btn_confirm");
+		msgStruct.mCallBack = _fun;
+		msgStructList.Add(msgStruct);
+		ShowWithStruct(_msg, msgStructList);
 	}
 
 	/// <summary>
@@ -45,10 +45,10 @@ class UIMsgBox : MyUIWidget {
 		mMsg = _msg;	
 		mMsgStructList = new List<MsgStruct>();
 
-		MsgStruct mMsgStruct = new MsgStruct();
-		mMsgStruct.btnStr = UIManager.GetInstance().myText.GetText("btn_cancel");
-		mMsgStruct.mCallBack = HideSelf;
-		_msgStruct.Insert(0, mMsgStruct);
+		MsgStruct msgStruct = new MsgStruct();
+		msgStruct.btnStr = UIManager.GetInstance().myText.GetText("btn_cancel");
+		msgStruct.mCallBack = HideSelf;
+		_msgStruct.Insert(0, msgStruct);
 
 		mMsgStructList = _msgStruct;
 		ShowSelf();
